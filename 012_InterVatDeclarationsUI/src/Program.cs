@@ -21,7 +21,7 @@ namespace InterVatDeclarationsUI
             // differ when launched from elsewhere.
             var startupPath = Path.GetDirectoryName(entryAssembly.Location);
 
-            var frm = new InterVat.VATDeclarations("nl", startupPath);
+            var frm = new InterVat.VATDeclarations_2_0_7("nl", startupPath);
             Application.Run(frm);
         }
     }
