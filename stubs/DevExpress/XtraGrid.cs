@@ -205,6 +205,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         private DataGridView _grid;
         private BindingSource _source;
+        private bool _reporting;
 
         public List<GridColumn> Columns { get; } = new List<GridColumn>();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
@@ -217,6 +218,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (_grid != grid)
             {
                 grid.CurrentCellDirtyStateChanged += OnCurrentCellDirtyStateChanged;
+                grid.CellValueChanged += OnCellValueChanged;
             }
             _grid = grid;
             _source = source;
@@ -236,13 +238,33 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>A tick is put into the cell at once and reported through the check edit.</summary>
         private void OnCurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
-            DataGridViewCell cell = _grid.CurrentCell;
-            GridColumn column = cell == null ? null : Columns.FirstOrDefault(c => c.Name == _grid.Columns[cell.ColumnIndex].Name);
-            if (_grid.IsCurrentCellDirty && column?.ColumnEdit is RepositoryItemCheckEdit checkEdit)
+            if (_grid.IsCurrentCellDirty && CurrentColumn()?.ColumnEdit is RepositoryItemCheckEdit)
             {
                 _grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                checkEdit.RaiseEditValueChanged(this);
             }
+        }
+
+        private void OnCellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (!_reporting && e.RowIndex >= 0 && e.ColumnIndex == _grid.CurrentCell?.ColumnIndex && CurrentColumn()?.ColumnEdit is RepositoryItemCheckEdit checkEdit)
+            {
+                // The handler's own CloseEditor commits the cell again; that is not a new tick.
+                _reporting = true;
+                try
+                {
+                    checkEdit.RaiseEditValueChanged(this);
+                }
+                finally
+                {
+                    _reporting = false;
+                }
+            }
+        }
+
+        private GridColumn CurrentColumn()
+        {
+            DataGridViewCell cell = _grid.CurrentCell;
+            return cell == null ? null : Columns.FirstOrDefault(c => c.Name == _grid.Columns[cell.ColumnIndex].Name);
         }
 
         public void BeginUpdate() { _grid?.SuspendLayout(); }
