@@ -1,8 +1,6 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using InterVat;
@@ -102,18 +100,6 @@ namespace Tests
         }
 
         [Fact]
-        public void VatNumberCheckIsMod97OnTheDisplayForm()
-        {
-            using (var form = new VATDeclarations_2_0_7("en", Path.GetTempPath()))
-            {
-                Assert.True(form.ValidVatNumber("BE 0123.456.749"));
-                Assert.True(form.ValidVatNumber(string.Empty));
-                Assert.False(form.ValidVatNumber("BE 0123.456.748"));
-                Assert.False(form.ValidVatNumber("BE 0123.456.74"));
-            }
-        }
-
-        [Fact]
         public void MergeRenumbersTheTickedDeclarationsUnderTheRepresentative()
         {
             string[] files = new[] { Export(3, 0, 2024), Export(5, 0, 2024, "0412345678", "Andere BV"), Export(0, 4, 2020) }
@@ -123,27 +109,19 @@ namespace Tests
             using (var form = new VATDeclarations_2_0_7("en", Path.GetTempPath()))
             {
                 form.Show();
-                Control Find(string name) => form.Controls.Find(name, true).Single();
-                foreach (string file in files)
-                    using (new Dialogs(file))
-                        ((Button)Find("btnBrowse")).PerformClick();
-
-                var table = (DataTable)typeof(VATDeclarations_2_0_7).GetField("_dtGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                table.Rows[0]["CHECKED"] = true;
-                table.Rows[2]["CHECKED"] = true;
-                typeof(VATDeclarations_2_0_7).GetMethod("UpdateDeclarerData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-                Assert.Equal("BE 0123.456.749", Find("txtVatNr").Text);
+                form.Browse(files);
+                form.Tick(0, 2);
+                Assert.Equal("BE 0123.456.749", form.Find("txtVatNr").Text);
 
                 using (var dialogs = new Dialogs())
                 {
-                    ((Button)Find("btnOK")).PerformClick();
+                    ((Button)form.Find("btnOK")).PerformClick();
                     Assert.Contains("The phone number is not entered.", Assert.Single(dialogs.Texts));
                 }
 
-                Find("txtPhone").Text = "+32 9 123 45 67";
-                Find("txtEmail").Text = "info@test.be";
-                using (new Dialogs(DialogResult.Yes, merged, DialogResult.No))
-                    ((Button)Find("btnOK")).PerformClick();
+                form.Find("txtPhone").Text = "+32 9 123 45 67";
+                form.Find("txtEmail").Text = "info@test.be";
+                form.Press("btnOK", DialogResult.Yes, merged, DialogResult.No);
             }
 
             XElement root = XDocument.Load(merged).Root;

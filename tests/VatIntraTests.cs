@@ -12,14 +12,14 @@ namespace Tests
         static readonly XNamespace Ns = "http://www.minfin.fgov.be/IntraConsignment";
         static readonly XNamespace Common = "http://www.minfin.fgov.be/InputCommon";
 
-        static string Declarer(string period) =>
-            "000000" + F("Brouwerij NV", 200) + F("Kerkstraat 1", 200) + F("9000", 4) + F("Gent", 196) + "B " + F("0123456749", 10)
+        internal static string Declarer(string period, string vat = "0123456749") =>
+            "000000" + F("Brouwerij NV", 200) + F("Kerkstraat 1", 200) + F("9000", 4) + F("Gent", 196) + "B " + F(vat, 10)
             + F("", 16) + period + "E" + "0001" + F("+32 (0)9/123.45.67", 20) + "info@test.be";
 
-        static string Client(int seq, string country, string vat, string code, string amount, string period) =>
+        internal static string Client(int seq, string country, string vat, string code, string amount, string period) =>
             seq.ToString("000000") + F("Klant", 200) + F("Straat", 200) + F("75001 Paris", 200) + country + F(vat, 12) + code + amount + period;
 
-        static string Sum(string total, int clients) => "999999" + F("", 84) + "BE0123456749" + "   " + total + clients.ToString("000000");
+        internal static string Sum(string total, int clients) => "999999" + F("", 84) + "BE0123456749" + "   " + total + clients.ToString("000000");
 
         [Fact]
         public void ConvertWritesIntraConsignment()

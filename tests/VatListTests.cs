@@ -14,14 +14,17 @@ namespace Tests
         static string Client(int seq, string vat, string turnover, string vatAmount) =>
             seq.ToString("000000") + F("Klant", 200) + F("Straat", 200) + F("2000 Antwerpen", 200) + "BE" + F(vat, 10) + turnover + vatAmount;
 
+        /// <summary>A listing of two clients by the given declarer.</summary>
+        internal static string Export(string vat = "0123456749") => Write(
+            "000000" + F("Brouwerij NV", 200) + F("Kerkstraat 1", 200) + F("9000", 4) + F("Gent", 196) + "BE" + F(vat, 10) + "2024" + F("09/123.45.67", 20) + "info@test.be",
+            Client(1, "0987654321", "0000000100000", "0000000021000"),
+            Client(2, "0412345678", "0000000050050", "0000000010511"),
+            "999999" + F("", 32) + F("comment", 2000));
+
         [Fact]
         public void ConvertWritesClientListingWithSummedTotals()
         {
-            string txt = Write(
-                "000000" + F("Brouwerij NV", 200) + F("Kerkstraat 1", 200) + F("9000", 4) + F("Gent", 196) + "BE" + F("0123456749", 10) + "2024" + F("09/123.45.67", 20) + "info@test.be",
-                Client(1, "0987654321", "0000000100000", "0000000021000"),
-                Client(2, "0412345678", "0000000050050", "0000000010511"),
-                "999999" + F("", 32) + F("comment", 2000));
+            string txt = Export();
             string xml = txt + ".xml";
             using (new Dialogs())
                 new VATListingXmlConverter().Convert(txt, xml, false);
