@@ -27,7 +27,7 @@ namespace Tests
         public static void Tick(this Form form, params int[] rows)
         {
             const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            var table = (DataTable)form.GetType().GetFields(flags).Single(f => f.FieldType == typeof(DataTable)).GetValue(form);
+            var table = form.GetType().GetFields(flags).Select(f => f.GetValue(form)).OfType<DataTable>().Single(t => t.Columns.Contains("CHECKED"));
             foreach (int row in rows)
                 table.Rows[row]["CHECKED"] = true;
             form.GetType().GetMethod("UpdateDeclarerData", flags).Invoke(form, null);

@@ -162,9 +162,14 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A drop-down list bound to Properties.DataSource; EditValue is the ValueMember of the chosen row.</summary>
+    /// <summary>
+    /// A drop-down list bound to Properties.DataSource; EditValue is the ValueMember of the chosen
+    /// row, and keeps a value that no row has.
+    /// </summary>
     public class LookUpEdit : ComboBox
     {
+        private object _editValue;
+
         public LookUpEdit()
         {
             DropDownStyle = ComboBoxStyle.DropDownList;
@@ -175,10 +180,11 @@ namespace DevExpress.XtraEditors
 
         public object EditValue
         {
-            get { return SelectedIndex < 0 ? null : SelectedValue; }
+            get { return _editValue; }
             set
             {
-                if (value == null || value == DBNull.Value)
+                _editValue = value;
+                if (value == null || value == DBNull.Value || DataSource == null)
                 {
                     SelectedIndex = -1;
                 }
@@ -191,9 +197,10 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
 
-        protected override void OnSelectedIndexChanged(EventArgs e)
+        protected override void OnSelectionChangeCommitted(EventArgs e)
         {
-            base.OnSelectedIndexChanged(e);
+            _editValue = SelectedValue;
+            base.OnSelectionChangeCommitted(e);
             EditValueChanged?.Invoke(this, e);
         }
 
@@ -204,6 +211,7 @@ namespace DevExpress.XtraEditors
                 DisplayMember = Properties.DisplayMember;
                 ValueMember = Properties.ValueMember;
                 DataSource = Properties.DataSource;
+                EditValue = _editValue;
             }
         }
     }

@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -22,13 +23,17 @@ namespace DevExpress.XtraGrid
     {
         private readonly DataGridView _masterGrid = new DataGridView { Dock = DockStyle.Fill };
         private readonly BindingSource _masterSource = new BindingSource();
+        private readonly BindingSource _detailSource = new BindingSource();
         private DataGridView _detailGrid;
+        private DataRelation _relation;
         private object _dataSource;
         private bool _initializing;
 
         public GridControl()
         {
             Controls.Add(_masterGrid);
+            _masterSource.CurrentChanged += (sender, e) => ShowDetail();
+            _masterSource.ListChanged += (sender, e) => ShowDetail();
         }
 
         public BaseView MainView { get; set; }
@@ -66,7 +71,8 @@ namespace DevExpress.XtraGrid
             mainView.Attach(_masterGrid, _masterSource);
 
             GridLevelNode node = LevelTree.Nodes.FirstOrDefault();
-            if (node != null && node.LevelTemplate is GridView detailView)
+            var masterTable = _dataSource as DataTable;
+            if (node != null && node.LevelTemplate is GridView detailView && masterTable != null && masterTable.ChildRelations.Contains(node.RelationName))
             {
                 if (_detailGrid == null)
                 {
@@ -74,7 +80,22 @@ namespace DevExpress.XtraGrid
                     Controls.Add(_detailGrid);
                     Controls.Add(new Splitter { Dock = DockStyle.Bottom });
                 }
-                detailView.Attach(_detailGrid, new BindingSource(_masterSource, node.RelationName));
+                _relation = masterTable.ChildRelations[node.RelationName];
+                _detailSource.DataSource = _relation.ChildTable;
+                detailView.Attach(_detailGrid, _detailSource);
+                ShowDetail();
+            }
+        }
+
+        /// <summary>The detail grid shows the rows that the relation gives for the current master row.</summary>
+        private void ShowDetail()
+        {
+            if (_relation != null)
+            {
+                var current = _masterSource.Current as DataRowView;
+                _detailSource.DataSource = current != null
+                    ? current.CreateChildView(_relation)
+                    : new DataView(_relation.ChildTable, "1 = 0", null, DataViewRowState.CurrentRows);
             }
         }
     }
