@@ -1,4 +1,3 @@
-using Com.Omnis.OmnisClrComponentIf.Services;
 using CalmeVia.CoreSystem.OmnisExternalComponents.Diagnostic;
 using System;
 
