@@ -86,15 +86,6 @@ namespace Tests
         static DataTable Declarations(Form form) =>
             (DataTable)typeof(BelcotaxDeclarationsForm).GetField("dtDeclaration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        static string Refusal(Form form)
-        {
-            using (var dialogs = new Dialogs())
-            {
-                ((Button)form.Find("btnOK")).PerformClick();
-                return Assert.Single(dialogs.Texts);
-            }
-        }
-
         [Fact]
         public void MergeCopiesTheTickedDeclarationsWithTheirDivisions()
         {
@@ -107,11 +98,11 @@ namespace Tests
                 Assert.Equal("0123456749|BE", form.Find("txtCompanyNumber").Text + "|" + form.Find("lkeCountry").Text);
 
                 DataTable declarations = Declarations(form);
-                Assert.Contains("A division is not entered.", Refusal(form));
+                Assert.Contains("A division is not entered.", form.Refusal());
                 declarations.Rows[0]["Division"] = "1";
                 declarations.Rows[1]["Division"] = "2";
                 declarations.Rows[2]["Division"] = "1";
-                Assert.Contains("The column 'Division' contains values that are not unique.", Refusal(form));
+                Assert.Contains("The column 'Division' contains values that are not unique.", form.Refusal());
                 declarations.Rows[2]["Division"] = "3";
                 form.Press("btnOK", DialogResult.Yes, merged, DialogResult.No);
             }
@@ -129,11 +120,11 @@ namespace Tests
             {
                 form.Show();
                 form.Browse(Converted("0123456749", "2024"), Converted("0123456749", "2023"));
-                Assert.Contains("No sending is checked.", Refusal(form));
+                Assert.Contains("No sending is checked.", form.Refusal());
                 form.Tick(0, 1);
                 Declarations(form).Rows[0]["Division"] = "1";
                 Declarations(form).Rows[1]["Division"] = "2";
-                Assert.Contains("The checked sendings are of different income years.", Refusal(form));
+                Assert.Contains("The checked sendings are of different income years.", form.Refusal());
             }
         }
     }

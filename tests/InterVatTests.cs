@@ -113,11 +113,7 @@ namespace Tests
                 form.Tick(0, 2);
                 Assert.Equal("BE 0123.456.749", form.Find("txtVatNr").Text);
 
-                using (var dialogs = new Dialogs())
-                {
-                    ((Button)form.Find("btnOK")).PerformClick();
-                    Assert.Contains("The phone number is not entered.", Assert.Single(dialogs.Texts));
-                }
+                Assert.Contains("The phone number is not entered.", form.Refusal());
 
                 form.Find("txtPhone").Text = "+32 9 123 45 67";
                 form.Find("txtEmail").Text = "info@test.be";

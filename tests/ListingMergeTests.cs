@@ -33,11 +33,7 @@ namespace Tests
                 Assert.Equal("BE 0123.456.749|Brouwerij NV|9000Gent", form.Find("txtVATNumber").Text + "|" + form.Find("txtName").Text + "|" + form.Find("txtCity").Text);
 
                 form.Find("txtStreet").Text = string.Empty;
-                using (var dialogs = new Dialogs())
-                {
-                    ((Button)form.Find("btnOK")).PerformClick();
-                    Assert.Contains("The street is not entered.", Assert.Single(dialogs.Texts));
-                }
+                Assert.Contains("The street is not entered.", form.Refusal());
                 form.Find("txtStreet").Text = "Kerkstraat 1";
                 form.Press("btnOK", DialogResult.Yes, merged, DialogResult.No);
             }
@@ -69,11 +65,7 @@ namespace Tests
                 Assert.Equal("BE 0123.456.749|9000", form.Find("txtVATNumber").Text + "|" + form.Find("txtZipCode").Text);
 
                 form.Find("txtZipCode").Text = string.Empty;
-                using (var dialogs = new Dialogs())
-                {
-                    ((Button)form.Find("btnOK")).PerformClick();
-                    Assert.Contains("The postcode is not entered.", Assert.Single(dialogs.Texts));
-                }
+                Assert.Contains("The postcode is not entered.", form.Refusal());
                 form.Find("txtZipCode").Text = "9000";
                 form.Find("txtPhone").Text = "09 123 45 67";
                 form.Find("txtEmail").Text = "info@test.be";

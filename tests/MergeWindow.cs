@@ -16,6 +16,16 @@ namespace Tests
                 ((Button)form.Find(button)).PerformClick();
         }
 
+        /// <summary>Presses OK expecting the window to refuse: the text of its one message.</summary>
+        public static string Refusal(this Form form)
+        {
+            using (var dialogs = new Dialogs())
+            {
+                ((Button)form.Find("btnOK")).PerformClick();
+                return Xunit.Assert.Single(dialogs.Texts);
+            }
+        }
+
         /// <summary>Browse... once per file: each file adds its rows.</summary>
         public static void Browse(this Form form, params string[] files)
         {
