@@ -30,12 +30,12 @@ namespace OmnisHost
         /// <summary>Every call in order, as "kind name -> answer".</summary>
         public List<string> Calls { get; } = new List<string>();
 
-        private string Answer(string kind, string procName, Func<string, object> convert)
+        private T Answer<T>(string kind, string procName, Func<string, T> convert)
         {
             string text;
             _answers.TryGetValue(procName, out text);
-            string answer = Convert.ToString(convert(text), CultureInfo.InvariantCulture);
-            string call = kind + " " + procName + " -> " + answer;
+            T answer = convert(text);
+            string call = kind + " " + procName + " -> " + Convert.ToString(answer, CultureInfo.InvariantCulture);
             Calls.Add(call);
             _log.WriteLine(call);
             return answer;
@@ -46,12 +46,12 @@ namespace OmnisHost
         public string CallOmnisStrProc(string procName) => Answer("Str", procName, text => text ?? string.Empty);
 
         public int CallOmnisIntProc(string procName) =>
-            int.Parse(Answer("Int", procName, text => string.IsNullOrEmpty(text) ? 0 : int.Parse(text, CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
+            Answer("Int", procName, text => string.IsNullOrEmpty(text) ? 0 : int.Parse(text, CultureInfo.InvariantCulture));
 
         public bool CallOmisBoolProc(string procName) =>
-            bool.Parse(Answer("Bool", procName, text => text != null && (text.Trim() == "1" || text.Trim().Equals("true", StringComparison.OrdinalIgnoreCase))));
+            Answer("Bool", procName, text => text != null && (text.Trim() == "1" || text.Trim().Equals("true", StringComparison.OrdinalIgnoreCase)));
 
         public double CallOmnisDblProc(string procName) =>
-            double.Parse(Answer("Dbl", procName, text => string.IsNullOrEmpty(text) ? 0d : double.Parse(text, CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
+            Answer("Dbl", procName, text => string.IsNullOrEmpty(text) ? 0d : double.Parse(text, CultureInfo.InvariantCulture));
     }
 }
