@@ -8,9 +8,6 @@ namespace OBRALIX.Utils
 	/// <summary>
 	/// COM Wrapper class for Coda Statement parser. 
 	/// </summary>
-	[Guid("F0C07671-869F-4811-8536-A81426226AA9")]
-	[ClassInterface(ClassInterfaceType.None)]
-	[ComVisible(true)]
 	public partial class CodaStatement : ICodaStatement
 	{
 		/// <summary>

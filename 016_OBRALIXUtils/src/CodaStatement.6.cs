@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using OBRALIX.FormatParsers;
-using OBRALIX.DAO;
 
 namespace OBRALIX.Utils
 {

@@ -279,9 +279,9 @@ namespace OBRALIX.Utils
                         baseRecord.HolderAccountName = pRecord.Substring(64, 26);
                         baseRecord.AccountSpecification = pRecord.Substring(90, 35);
                         baseRecord.CodeSequenceNumber = pRecord.Substring(125, 3);
-                        // In version 1, currency is taken from positions 1-3, overlapping the
-                        // paper sequence number.
-                        baseRecord.Currency = pRecord.Substring(1, 3);
+                        // In version 1 the currency sits in the internal code, as in the "23"
+                        // record.
+                        baseRecord.Currency = baseRecord.InternalCode.Substring(1, 3);
                         break;
                     case "2" :
                         // Kept on the instance so TranslateNewBalance can read the same account
