@@ -1,5 +1,4 @@
 using System;
-using CalmeVia.CoreSystem.OmnisExternalComponents.Interface;
 using CalmeVia.CoreSystem.OmnisExternalComponents.Diagnostic;
 using ReportProxy;
 

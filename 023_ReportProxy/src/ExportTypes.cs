@@ -18,8 +18,8 @@ namespace ReportProxy
 
     public enum UILanguage
     {
-        nl,
-        en,
-        fr
+        NL,
+        EN,
+        FR
     }
 }

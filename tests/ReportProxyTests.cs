@@ -1,0 +1,192 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CalmeVia.CoreSystem.OmnisExternalComponents;
+using CalmeVia.CoreSystem.OmnisExternalComponents.OmnisReportProxyWrapper;
+using OmnisHost;
+using ReportProxy;
+using Xunit;
+
+namespace Tests
+{
+    public class ReportProxyTests
+    {
+        static readonly string Folder = Path.GetDirectoryName(typeof(ReportEngine).Assembly.Location);
+        const string Balance = "Reports/Balance.rpt";
+        const string Customers = "Reports/Customers.rpt";
+        static readonly string BalanceParameters = Path.Combine(Folder, "Reports", "BalanceParameters.xml");
+
+        public ReportProxyTests()
+        {
+            // The report list names its reports relative to the folder it is run from.
+            Environment.CurrentDirectory = Folder;
+        }
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        /// <summary>Gives the range parameter shown in the parameters window the range from..to, bounds included.</summary>
+        static Action<Form> GiveRange(string from, string to) => form =>
+        {
+            Find<TextBox>(form, "textBoxStart").Text = from;
+            Find<TextBox>(form, "textBoxEnd").Text = to;
+            Find<CheckBox>(form, "checkBoxIncludeStart").Checked = true;
+            Find<CheckBox>(form, "checkBoxIncludeEnd").Checked = true;
+            Find<Button>(form, "btnAddRange").PerformClick();
+        };
+
+        static string Exported(ReportEngine engine, string type)
+        {
+            engine.ExportSettings.SelectedExportType = type;
+            engine.ExportSettings.ExportFileLocation = Path.GetTempFileName();
+            engine.Print(ActionOfReport.export, false);
+            return File.ReadAllText(engine.ExportSettings.ExportFileLocation);
+        }
+
+        static string Printed(Action print)
+        {
+            TextWriter console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try { print(); }
+            finally { Console.SetOut(console); }
+            return output.ToString();
+        }
+
+        [Fact]
+        public void OmnisComponentPreviewsTheReportPickedFromTheListWithTheHostsParametersAndAsksForTheMissingOne()
+        {
+            AnswersWrapper host = OmnisComponentTests.Host("$I_GetRPPrintSettingsPath=PrintSettings.xml", "$I_GetRPPrintSettingsTypeName=Accounting", "$I_GetRPLanguage=nl", "$I_GetRPReportParametersPath=" + BalanceParameters);
+            IOmnisClrComponentObject component = new OmnisReportProxyComponent();
+            string[] listed = null, asked = null;
+            string preview = null;
+            using (new Dialogs(
+                (Action<Form>)(form => { listed = Find<ListBox>(form, "listBoxReports").Items.Cast<string>().ToArray(); Find<ListBox>(form, "listBoxReports").SelectedItem = "Balans"; }),
+                (Action<Form>)(form => { asked = Find<TreeView>(form, "treeViewReportList").Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray(); GiveRange("1", "6")(form); }),
+                (Action<Form>)(form => preview = form.Controls[0].Text)))
+            {
+                Assert.True(component.ComponentInit(host));
+                Assert.True(component.Run(0));
+            }
+
+            Assert.Equal(new[] { "Balans", "Klanten" }, listed);
+            Assert.Equal(new[] { "Period" }, asked);
+            Assert.Contains("Report: Balance (Balance.rpt)", preview);
+            Assert.Contains("Year = 2024", preview);
+            Assert.Contains("Journal = VK; AK", preview);
+            Assert.Contains("Currency = EUR", preview);
+            Assert.Contains("Period = [1..6]", preview);
+        }
+
+        [Fact]
+        public void PrintGoesToTheDefaultPrinterOrThroughThePrintDialog()
+        {
+            var engine = new ReportEngine(UILanguage.EN);
+            engine.ReportSettings.LocationPath = Customers;
+            engine.PrintSettings.NumberCopies = 2;
+            engine.PrintSettings.Collate = false;
+            string printed = Printed(() => engine.Print(ActionOfReport.print, false));
+            Assert.Contains("copies: 2, collated: False", printed);
+            Assert.Contains("Report: Customers (Customers.rpt)" + Environment.NewLine + "Language = NL", printed);
+
+            using (new Dialogs(DialogResult.Cancel))
+                Assert.Equal("", Printed(() => engine.Print(ActionOfReport.print, true)));
+        }
+
+        [Fact]
+        public void ExportWritesTheReportSilentlyOrThroughTheExportDialog()
+        {
+            var engine = new ReportEngine(UILanguage.EN);
+            engine.ReportSettings.LocationPath = Balance;
+            engine.ReportSettings.XmlForParameter = BalanceParameters;
+            engine.ReportSettings.addRangeParameter("Period", "1", "12", true, false, false, false);
+            string exported = Exported(engine, "pdf");
+            Assert.StartsWith("Format: PortableDocFormat" + Environment.NewLine + "Report: Balance (Balance.rpt)", exported);
+            Assert.Contains("Year = 2024", exported);
+            Assert.Contains("Period = [1..12)", exported);
+
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".rtf");
+            engine.ExportSettings.SelectedExportType = "rtf";
+            engine.ExportSettings.ExportFileLocation = null;
+            using (new Dialogs(file))
+                engine.Print(ActionOfReport.export, false);
+            Assert.StartsWith("Format: RichText", File.ReadAllText(file));
+            Assert.False(engine.ExportSettings.EnableSelectedExportType);
+        }
+
+        [Fact]
+        public void ExportTypesAndTheirChecks()
+        {
+            var engine = new ReportEngine(UILanguage.EN) { AllowUserInterfaces = false };
+            engine.ReportSettings.LocationPath = Customers;
+            Assert.StartsWith("Format: Excel", Exported(engine, "xls"));
+            Assert.StartsWith("Format: WordForWindows", Exported(engine, "doc"));
+            Assert.StartsWith("Format: HTML40", Exported(engine, "html"));
+
+            engine.ExportSettings.ExportFileLocation = null;
+            var noFile = Assert.Throws<ReportProxyExportLocationException>(() => engine.Print(ActionOfReport.export, false));
+            Assert.StartsWith("The report Reports/Customers.rpt can't be exported: no export file is set", noFile.Message);
+            engine.ExportSettings.SelectedExportType = null;
+            Assert.Throws<ReportProxyExportTypeException>(() => engine.Print(ActionOfReport.export, false));
+            Assert.Throws<ReportProxyExportParametersException>(() => engine.Print(ActionOfReport.export, true));
+        }
+
+        [Fact]
+        public void ParameterSourcesApplyInTurnAndOnlyWhatIsStillMissingIsAsked()
+        {
+            foreach (bool onlyMissing in new[] { true, false })
+            {
+                var engine = new ReportEngine(UILanguage.EN);
+                engine.ReportSettings.LocationPath = Balance;
+                engine.ReportSettings.XmlForParameter = BalanceParameters;
+                engine.ReportSettings.OnlyMissingParameters = onlyMissing;
+                engine.ReportSettings.addDiscreteParameter("Journal", "MK");
+                engine.ReportSettings.addDiscreteParameter("Currency", "USD");
+                engine.ReportSettings.addDiscreteParameter("Unknown", "x");
+                string[] asked = null;
+                using (new Dialogs((Action<Form>)(form => asked = Find<TreeView>(form, "treeViewReportList").Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray()), DialogResult.Cancel))
+                    engine.Print(ActionOfReport.screen, false);
+                Assert.Equal(onlyMissing ? new[] { "Period" } : new[] { "Year", "Journal", "Currency", "Period" }, asked);
+                Assert.Equal(new object[] { "MK", "VK", "AK" }, engine.ReportDoc.ParameterFields["Journal"].CurrentValues.Cast<CrystalDecisions.Shared.ParameterDiscreteValue>().Select(value => value.Value));
+                Assert.Equal("USD", engine.ReportDoc.ParameterFields["Currency"].CurrentValues.Single().ToString());
+            }
+        }
+
+        [Fact]
+        public void RangeBoundsAndNullValuesReachTheReport()
+        {
+            var engine = new ReportEngine(UILanguage.EN);
+            engine.ReportSettings.LocationPath = Balance;
+            engine.ReportSettings.addDiscreteParameter("Year", "NULL");
+            engine.ReportSettings.addDiscreteParameter("Journal", "VK");
+            engine.ReportSettings.addRangeParameter("Period", "1", "6", false, true, true, false);
+            string exported = Exported(engine, "pdf");
+            Assert.Contains("Year = (null)", exported);
+            Assert.True(engine.ReportDoc.ParameterFields["Year"].EnableNullValue);
+            Assert.Contains("Period = (..6]", exported);
+            Assert.Equal("(..6]", new ParameterRange("Period", "1", "6", false, true, true, false).DisplayName);
+            Assert.Equal("(1..)", new ParameterRange("Period", "1", "6", false, true, false, true).DisplayName);
+        }
+
+        [Fact]
+        public void MissingFilesAndMissingUserInterfacesGiveReportProxysOwnMessages()
+        {
+            var engine = new ReportEngine(UILanguage.EN) { AllowUserInterfaces = false };
+            engine.ReportSettings.LocationPath = "Missing.rpt";
+            var missing = Assert.Throws<ReportProxyReportfileNotFoundException>(() => engine.Print(ActionOfReport.screen, false));
+            Assert.StartsWith("The report file Missing.rpt was not found." + Environment.NewLine + "Path: ", missing.Message);
+            Assert.EndsWith("Code:The Report-file does not exists!", missing.Message);
+            Assert.Equal("Report", missing.Title);
+
+            engine.ReportSettings.LocationPath = Balance;
+            Assert.Throws<ReportProxyParametersException>(() => engine.Print(ActionOfReport.screen, false));
+            engine.ReportSettings.LocationPath = null;
+            engine.ReportDoc.Close();
+            Assert.Contains("no user interface is allowed", Assert.Throws<ReportProxyReportListException>(() => engine.Print()).Message);
+
+            var listEngine = new ReportEngine(UILanguage.EN);
+            listEngine.ReportListSettings.XmlLocationPath = "NoSuchList.xml";
+            Assert.StartsWith("The XML file NoSuchList.xml was not found.", Assert.Throws<ReportProxyXmlFileNotFoundException>(() => listEngine.Print()).Message);
+        }
+    }
+}
