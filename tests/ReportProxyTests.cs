@@ -6,6 +6,7 @@ using CalmeVia.CoreSystem.OmnisExternalComponents;
 using CalmeVia.CoreSystem.OmnisExternalComponents.OmnisReportProxyWrapper;
 using OmnisHost;
 using ReportProxy;
+using SqlServer;
 using Xunit;
 
 namespace Tests
@@ -187,6 +188,105 @@ namespace Tests
             var listEngine = new ReportEngine(UILanguage.EN);
             listEngine.ReportListSettings.XmlLocationPath = "NoSuchList.xml";
             Assert.StartsWith("The XML file NoSuchList.xml was not found.", Assert.Throws<ReportProxyXmlFileNotFoundException>(() => listEngine.Print()).Message);
+        }
+        /// <summary>A report engine on the catalogue in the stand-in's database Reports, type Accounting, in English.</summary>
+        static ReportEngine OnDatabase(TdsServer server, string password = "secret", string reportName = null) =>
+            new ReportEngine(UILanguage.EN) { ReportListSettings = new ReportListSettings("Reports", "127.0.0.1," + server.Port, "sa", password, "Accounting", reportName, "EN", false) };
+
+        static void Run(TdsServer server, string database, string sql)
+        {
+            using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1," + server.Port + ";Initial Catalog=" + database + ";User Id=sa;Password=secret"))
+            {
+                connection.Open();
+                new System.Data.SqlClient.SqlCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+
+        static TdsServer Server()
+        {
+            var server = new TdsServer(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), "sa", "secret", 0);
+            Run(server, "Reports", File.ReadAllText(Path.Combine(Folder, "Reports.sql")));
+            return server;
+        }
+
+        static void Save(TdsServer server, string file, string name)
+        {
+            ReportEngine engine = OnDatabase(server, reportName: name);
+            engine.ReportSettings.LocationPath = file;
+            engine.Print(ActionOfReport.saveRptDb, false);
+        }
+
+        [Fact]
+        public void SavingAReportInsertsItIntoTheCatalogueOrUpdatesItsRow()
+        {
+            using (TdsServer server = Server())
+            {
+                string balance = Path.GetTempFileName();
+                File.Copy(Balance, balance, true);
+                Save(server, balance, "Balance");
+                Save(server, Customers, "Customers");
+                File.AppendAllText(balance, "<!-- changed -->");
+                Save(server, balance, "Balance");
+
+                var rows = new System.Data.DataTable();
+                new System.Data.SqlClient.SqlDataAdapter("SELECT reportName, typeName, language, url, length(rptFile) AS size FROM Reports ORDER BY reportName",
+                    "Data Source=127.0.0.1," + server.Port + ";Initial Catalog=Reports;User Id=sa;Password=secret").Fill(rows);
+                Assert.Equal(new[] { "Balance|Accounting|EN|" + balance + "|" + new FileInfo(balance).Length, "Customers|Accounting|EN|" + Customers + "|" + new FileInfo(Customers).Length },
+                    rows.Rows.Cast<System.Data.DataRow>().Select(row => string.Join("|", row.ItemArray)));
+            }
+        }
+
+        [Fact]
+        public void TheDatabaseCataloguePreviewsTheSavedReportWithTheDataOfItsQuery()
+        {
+            using (TdsServer server = Server())
+            {
+                Save(server, Balance, "Balance");
+                Save(server, Customers, "Customers");
+                Run(server, "Boekhouding", "CREATE TABLE Customers (name nvarchar(50), city nvarchar(50)); INSERT INTO Customers VALUES ('Janssens', 'Gent'); INSERT INTO Customers VALUES ('Peeters', 'Luik')");
+                File.Delete(Customers + ".moved");
+                File.Move(Customers, Customers + ".moved");
+                try
+                {
+                    ReportEngine engine = OnDatabase(server);
+                    engine.ReportSettings.MapThatICanUse = Path.GetTempPath();
+                    engine.ReportSettings.QueryForMakingDataSet = "SELECT name, city FROM Customers ORDER BY name";
+                    engine.ReportSettings.ServerNameForQuery = "127.0.0.1," + server.Port;
+                    engine.ReportSettings.DatabaseNameForQuery = "Boekhouding";
+                    engine.ReportSettings.UserNameForQuery = "sa";
+                    engine.ReportSettings.PasswordForQuery = "secret";
+                    string[] listed = null;
+                    string preview = null;
+                    using (new Dialogs(
+                        (Action<Form>)(form => { listed = Find<ListBox>(form, "listBoxReports").Items.Cast<string>().ToArray(); Find<ListBox>(form, "listBoxReports").SelectedItem = "Customers"; }),
+                        (Action<Form>)(form => preview = form.Controls[0].Text)))
+                        engine.Print(ActionOfReport.screen, false);
+
+                    Assert.Equal(new[] { "Balance", "Customers" }, listed);
+                    Assert.Contains("Report: Customers (report.rpt)", preview);
+                    Assert.Contains("Table Customers\r\n  Janssens\tGent\r\n  Peeters\tLuik", preview);
+                }
+                finally
+                {
+                    File.Move(Customers + ".moved", Customers);
+                }
+            }
+        }
+
+        [Fact]
+        public void SavingAMissingReportOrWithAWrongPasswordGivesReportProxysMessages()
+        {
+            using (TdsServer server = Server())
+            {
+                ReportEngine engine = OnDatabase(server, reportName: "Missing");
+                engine.ReportSettings.LocationPath = "Missing.rpt";
+                Assert.Throws<ReportProxyReportfileNotFoundException>(() => engine.Print(ActionOfReport.saveRptDb, false));
+
+                engine = OnDatabase(server, "wrong", "Balance");
+                engine.ReportSettings.LocationPath = Balance;
+                var refused = Assert.Throws<ReportProxySqlConnectionException>(() => engine.Print(ActionOfReport.saveRptDb, false));
+                Assert.StartsWith("No connection to the database Reports on the server 127.0.0.1," + server.Port + "." + Environment.NewLine + Environment.NewLine + "Code:Login failed for user 'sa'.", refused.Message);
+            }
         }
     }
 }

@@ -193,7 +193,9 @@ namespace CrystalDecisions.CrystalReports.Engine
             foreach (Table table in Database.Tables)
             {
                 text.AppendLine("Table " + table.Name + (table.LogOnInfo.ConnectionInfo.ServerName == null ? "" : ": " + table.LogOnInfo.ConnectionInfo));
-                DataTable rows = table.Data ?? (data != null && data.Tables.Contains(table.Name) ? data.Tables[table.Name] : null);
+                // A data set's table binds by name, else by position (a filled DataSet names its tables "Table", "Table1"...).
+                int position = Database.Tables.IndexOf(table);
+                DataTable rows = table.Data ?? (data == null ? null : data.Tables.Contains(table.Name) ? data.Tables[table.Name] : position < data.Tables.Count ? data.Tables[position] : null);
                 if (rows != null)
                     foreach (DataRow row in rows.Rows)
                         text.AppendLine("  " + string.Join("\t", row.ItemArray));
