@@ -24,9 +24,11 @@ namespace Tests
         public Dialogs(params object[] answers)
         {
             _answers = new Queue<object>(answers);
+            // Forms already open belong to an outer Dialogs, which answers them once this one is done.
+            var open = Application.OpenForms.Cast<Form>().ToList();
             _timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !open.Contains(f)).ToList())
                 {
                     _timer.Stop();
                     Answer(form, _answers.Count > 0 ? _answers.Dequeue() : DialogResult.No);

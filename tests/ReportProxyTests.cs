@@ -193,7 +193,7 @@ namespace Tests
         static ReportEngine OnDatabase(TdsServer server, string password = "secret", string reportName = null) =>
             new ReportEngine(UILanguage.EN) { ReportListSettings = new ReportListSettings("Reports", "127.0.0.1," + server.Port, "sa", password, "Accounting", reportName, "EN", false) };
 
-        static void Run(TdsServer server, string database, string sql)
+        internal static void Run(TdsServer server, string database, string sql)
         {
             using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1," + server.Port + ";Initial Catalog=" + database + ";User Id=sa;Password=secret"))
             {

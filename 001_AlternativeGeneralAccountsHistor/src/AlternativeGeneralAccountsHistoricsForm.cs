@@ -1386,6 +1386,7 @@ namespace AlternativeGeneralAccountsHistorics
 			if(txtControl.Text.Trim() != String.Empty)
 			{
 				// This function must pop-up when the code entered does not correspond with a code in the database
+				altGenAcc = "-1";
 				SearchResult mSearchResult = new SearchResult(sqlServer, database, user, password);
 				mSearchResult.OnNotify += new SearchResult.Notify(searchResult_OnNotify);
             

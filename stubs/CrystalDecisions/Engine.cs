@@ -190,6 +190,8 @@ namespace CrystalDecisions.CrystalReports.Engine
                 text.AppendLine("Selection: " + RecordSelectionFormula);
             if (logon != null)
                 text.AppendLine("Logon: " + logon);
+            foreach (IConnectionInfo connection in DataSourceConnections)
+                text.AppendLine("Connection: " + connection);
             foreach (Table table in Database.Tables)
             {
                 text.AppendLine("Table " + table.Name + (table.LogOnInfo.ConnectionInfo.ServerName == null ? "" : ": " + table.LogOnInfo.ConnectionInfo));

@@ -244,7 +244,7 @@ namespace SqlServer
             {
                 byte done = (byte)(inProcedure ? 0xFF : 0xFD);
                 var tokens = new Tokens();
-                sql = Regex.Replace(sql, @"^\s*SET\s+[^;\r\n]*;?", "", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+                sql = Regex.Replace(sql, @"\bSET\s+\w+(\s*,\s*\w+)*\s+\w+\s*(;|$)", "", RegexOptions.IgnoreCase | RegexOptions.Multiline);
                 sql = Regex.Replace(sql, @"^\s*SELECT\s+TOP\s+\(?(\d+)\)?\s+(.*?)\s*;?\s*$", "SELECT $2 LIMIT $1", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 try
                 {
