@@ -9,10 +9,6 @@ using System.Runtime.InteropServices;
 
 using DevExpress.Xpo;
 
-using CisDotNetWrapper;
-using CisDotNetWrapper.CIS;
-using CisDotNetWrapper.ResponseElements.bean;
-using CisDotNetWrapper.ResponseElements.CISAccounts;
 
 namespace BradaVo
 {

@@ -83,6 +83,20 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
+
+    public class ChangingEventArgs : CancelEventArgs
+    {
+        public ChangingEventArgs(object oldValue, object newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
+        public object OldValue { get; }
+        public object NewValue { get; }
+    }
+
+    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 }
 
 namespace DevExpress.XtraEditors.Repository
@@ -102,7 +116,28 @@ namespace DevExpress.XtraEditors.Repository
         public void EndInit() { }
     }
 
-    public class RepositoryItemCheckEdit : RepositoryItem { }
+    public class RepositoryItemCheckEdit : RepositoryItem
+    {
+        private string _caption;
+        internal CheckBox Owner;
+
+        public string Caption { get { return _caption; } set { _caption = value; if (Owner != null) Owner.Text = value; } }
+
+        /// <summary>Raised before a tick is taken; Cancel refuses it.</summary>
+        public event ChangingEventHandler EditValueChanging;
+
+        internal void RaiseEditValueChanging(ChangingEventArgs e) => EditValueChanging?.Invoke(this, e);
+    }
+
+    public class RepositoryItemDateEdit : RepositoryItemButtonEdit
+    {
+        public RepositoryItemButtonEdit VistaTimeProperties { get; } = new RepositoryItemButtonEdit();
+    }
+
+    public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit
+    {
+        public DevExpress.XtraGrid.Views.Grid.GridView View { get; set; } = new DevExpress.XtraGrid.Views.Grid.GridView();
+    }
 
     public class RepositoryItemTextEdit : RepositoryItem
     {

@@ -170,10 +170,13 @@ namespace DevExpress.XtraEditors
     {
         private object _editValue;
 
-        public LookUpEdit()
+        public LookUpEdit() : this(new RepositoryItemLookUpEdit()) { }
+
+        protected LookUpEdit(RepositoryItemLookUpEdit properties)
         {
             DropDownStyle = ComboBoxStyle.DropDownList;
-            Properties = new RepositoryItemLookUpEdit { LookUp = this };
+            Properties = properties;
+            properties.LookUp = this;
         }
 
         public RepositoryItemLookUpEdit Properties { get; }
@@ -184,7 +187,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 _editValue = value;
-                if (value == null || value == DBNull.Value || DataSource == null)
+                if (value == null || value == DBNull.Value || DataSource == null || string.IsNullOrEmpty(ValueMember))
                 {
                     SelectedIndex = -1;
                 }
@@ -204,7 +207,7 @@ namespace DevExpress.XtraEditors
             EditValueChanged?.Invoke(this, e);
         }
 
-        internal void Bind()
+        internal virtual void Bind()
         {
             if (Properties.DataSource != null)
             {
@@ -214,6 +217,111 @@ namespace DevExpress.XtraEditors
                 EditValue = _editValue;
             }
         }
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>A look-up whose rows come from a grid view's data: setting Text picks the row shown with it.</summary>
+    public class GridLookUpEdit : LookUpEdit
+    {
+        public GridLookUpEdit() : base(new RepositoryItemGridLookUpEdit()) { }
+
+        public new RepositoryItemGridLookUpEdit Properties => (RepositoryItemGridLookUpEdit)base.Properties;
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set { SelectedIndex = FindStringExact(value ?? ""); }
+        }
+
+        private bool _binding;
+
+        /// <summary>Binding the rows chooses none: the edit value stays, and no change is reported.</summary>
+        internal override void Bind()
+        {
+            _binding = true;
+            try
+            {
+                base.Bind();
+            }
+            finally
+            {
+                _binding = false;
+            }
+            if (Properties.DataSource is ITypedList list)
+                Properties.View.Populate(list.GetItemProperties(null));
+            else if (Properties.DataSource is System.Data.DataTable table)
+                Properties.View.Populate(((ITypedList)table.DefaultView).GetItemProperties(null));
+        }
+
+        public new event EventHandler EditValueChanged;
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (SelectedIndex >= 0 && !_binding)
+            {
+                EditValue = SelectedValue;
+                EditValueChanged?.Invoke(this, e);
+            }
+        }
+
+        /// <summary>The row chosen, as its DataRowView.</summary>
+        public object GetSelectedDataRow() => SelectedItem;
+    }
+
+    /// <summary>A text editor with a button that raises Click.</summary>
+    public class ButtonEdit : TextEdit
+    {
+        public ButtonEdit() : base(new RepositoryItemButtonEdit())
+        {
+            var button = new Button { Text = "...", Dock = DockStyle.Right, Width = 24, Cursor = Cursors.Default };
+            button.Click += (sender, e) => OnClick(e);
+            Controls.Add(button);
+        }
+
+        public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
+    }
+
+    /// <summary>A date editor; its EditValue is the date or null when none is ticked.</summary>
+    public class DateEdit : DateTimePicker
+    {
+        public DateEdit()
+        {
+            Format = DateTimePickerFormat.Short;
+            ShowCheckBox = true;
+            Checked = false;
+        }
+
+        public RepositoryItemDateEdit Properties { get; } = new RepositoryItemDateEdit();
+
+        public object EditValue
+        {
+            get { return Checked ? (object)Value.Date : null; }
+            set
+            {
+                if (value is DateTime date)
+                {
+                    Value = date;
+                    Checked = true;
+                }
+                else
+                {
+                    Checked = false;
+                }
+            }
+        }
+    }
+
+    public class CheckEdit : CheckBox
+    {
+        public CheckEdit()
+        {
+            Properties.Owner = this;
+        }
+
+        public RepositoryItemCheckEdit Properties { get; } = new RepositoryItemCheckEdit();
     }
 }
 

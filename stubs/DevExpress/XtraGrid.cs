@@ -130,29 +130,82 @@ namespace DevExpress.XtraGrid
     public class GridSummaryItem { }
 
     public class GridColumnSummaryItem : GridSummaryItem { }
+
+    public enum FormatConditionEnum { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression }
+
+    public class AppearanceOptions
+    {
+        public bool UseBackColor { get; set; }
+    }
+
+    public class AppearanceObject
+    {
+        public System.Drawing.Color BackColor { get; set; }
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+    }
+
+    /// <summary>Colours the rows whose data the expression (in the data set's expression syntax) matches.</summary>
+    public class StyleFormatCondition
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public FormatConditionEnum Condition { get; set; }
+        public string Expression { get; set; }
+
+        internal bool Matches(DataRow row) =>
+            Condition == FormatConditionEnum.Expression && !string.IsNullOrEmpty(Expression) && row.Table.Select(GridView.Expression(Expression)).Contains(row);
+    }
 }
 
 namespace DevExpress.XtraGrid.Columns
 {
     public class OptionsColumn
     {
+        private bool _readOnly;
+        internal GridColumn Column;
+
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
-        public bool ReadOnly { get; set; }
+        public bool ReadOnly { get { return _readOnly; } set { _readOnly = value; Column?.Changed(); } }
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
     }
 
     public class GridColumn : Component
     {
+        private string _caption;
+        private int _width;
+        internal int _visibleIndex = -1;
+        private RepositoryItem _columnEdit;
+        internal GridView View;
+
+        public GridColumn() { OptionsColumn.Column = this; }
+
         public string Name { get; set; }
         public string FieldName { get; set; }
-        public string Caption { get; set; }
-        public RepositoryItem ColumnEdit { get; set; }
+        public string Caption { get { return _caption; } set { _caption = value; Changed(); } }
+        public RepositoryItem ColumnEdit { get { return _columnEdit; } set { _columnEdit = value; Changed(); } }
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public List<GridSummaryItem> Summary { get; } = new List<GridSummaryItem>();
-        public int Width { get; set; }
-        public int VisibleIndex { get; set; } = -1;
+        public int Width { get { return _width; } set { _width = value; Changed(); } }
+        /// <summary>The column's place among the shown columns (-1 hides it); in a view, the others move up or down.</summary>
+        public int VisibleIndex
+        {
+            get { return _visibleIndex; }
+            set
+            {
+                if (View == null)
+                    _visibleIndex = value;
+                else
+                    View.MoveColumn(this, value);
+                Changed();
+            }
+        }
+
+        /// <summary>The type of the column's data.</summary>
+        public Type ColumnType { get; internal set; } = typeof(object);
+
+        /// <summary>A change of a shown column is shown at once.</summary>
+        internal void Changed() => View?.Relayout();
 
         public bool Visible
         {
@@ -198,6 +251,8 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
+    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+
     public class BaseView : Component, ISupportInitialize
     {
         public string Name { get; set; }
@@ -210,10 +265,13 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+
     public class GridOptionsView
     {
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
+        public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
     }
 
     public class GridOptionsDetail
@@ -222,17 +280,110 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowDetailTabs { get; set; } = true;
     }
 
+    public class GridOptionsBehavior
+    {
+        public bool AutoPopulateColumns { get; set; } = true;
+    }
+
+    public class GridOptionsFilter
+    {
+        public bool AllowColumnMRUFilterList { get; set; } = true;
+        public bool AllowFilterEditor { get; set; } = true;
+        public bool AllowMRUFilterList { get; set; } = true;
+    }
+
+    public class GridOptionsLayout
+    {
+        public bool StoreDataSettings { get; set; } = true;
+    }
+
+    public class GridOptionsSelection
+    {
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+    }
+
+    /// <summary>The view's columns, found by field name (or name) too.</summary>
+    public class GridColumnCollection : System.Collections.ObjectModel.Collection<GridColumn>
+    {
+        private readonly GridView _view;
+
+        internal GridColumnCollection(GridView view) { _view = view; }
+
+        public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName) ?? this.FirstOrDefault(c => c.Name == fieldName);
+
+        public void AddRange(GridColumn[] columns)
+        {
+            foreach (GridColumn column in columns)
+                Add(column);
+        }
+
+        protected override void InsertItem(int index, GridColumn item)
+        {
+            item.View = _view;
+            base.InsertItem(index, item);
+        }
+    }
+
     public class GridView : BaseView
     {
         private DataGridView _grid;
         private BindingSource _source;
         private bool _reporting;
+        private string _filter = string.Empty;
 
-        public List<GridColumn> Columns { get; } = new List<GridColumn>();
+        public GridView() { Columns = new GridColumnCollection(this); }
+
+        public GridColumnCollection Columns { get; }
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+        public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
+        public GridOptionsLayout OptionsLayout { get; } = new GridOptionsLayout();
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public List<StyleFormatCondition> FormatConditions { get; } = new List<StyleFormatCondition>();
 
         public int DataRowCount => _source?.Count ?? 0;
+
+        /// <summary>The rows shown are those the criteria (column = 'value' AND ...) keep.</summary>
+        public string ActiveFilterString
+        {
+            get { return _filter; }
+            set
+            {
+                _filter = value ?? string.Empty;
+                ApplyFilter();
+            }
+        }
+
+        public GridColumn FocusedColumn => CurrentColumn();
+
+        public object GetFocusedRow() => _source?.Current;
+
+        internal static string Expression(string criteria) => criteria.Replace("!=", "<>");
+
+        private void ApplyFilter()
+        {
+            if (_source != null && _source.SupportsFiltering)
+                _source.Filter = _filter.Length == 0 ? null : Expression(_filter);
+        }
+
+        /// <summary>With no columns of its own the view takes one per field of its data.</summary>
+        internal void Populate(PropertyDescriptorCollection fields)
+        {
+            if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns)
+            {
+                int index = 0;
+                foreach (PropertyDescriptor field in fields)
+                    Columns.Add(new GridColumn { Name = "col" + field.Name, FieldName = field.Name, VisibleIndex = index++ });
+            }
+            foreach (GridColumn column in Columns)
+            {
+                PropertyDescriptor field = fields.Find(column.FieldName ?? "", true);
+                if (field != null)
+                    column.ColumnType = field.PropertyType;
+            }
+        }
 
         internal void Attach(DataGridView grid, BindingSource source)
         {
@@ -240,28 +391,63 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 grid.CurrentCellDirtyStateChanged += OnCurrentCellDirtyStateChanged;
                 grid.CellValueChanged += OnCellValueChanged;
+                grid.CellFormatting += OnCellFormatting;
             }
             _grid = grid;
             _source = source;
-            PropertyDescriptorCollection fields = ((ITypedList)source).GetItemProperties(null);
+            Populate(((ITypedList)source).GetItemProperties(null));
             grid.AutoGenerateColumns = false;
             grid.AllowUserToAddRows = false;
             grid.AllowUserToDeleteRows = false;
             grid.RowHeadersVisible = OptionsView.ShowIndicator;
-            grid.Columns.Clear();
-            foreach (GridColumn column in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
-            {
-                grid.Columns.Add(column.CreateColumn(fields.Find(column.FieldName, true)?.PropertyType));
-            }
+            Relayout();
             grid.DataSource = source;
+            ApplyFilter();
         }
 
-        /// <summary>A tick is put into the cell at once and reported through the check edit.</summary>
+        internal void MoveColumn(GridColumn column, int index)
+        {
+            List<GridColumn> shown = Columns.Where(c => c != column && c._visibleIndex >= 0).OrderBy(c => c._visibleIndex).ToList();
+            column._visibleIndex = -1;
+            if (index >= 0)
+                shown.Insert(Math.Min(index, shown.Count), column);
+            for (int i = 0; i < shown.Count; i++)
+                shown[i]._visibleIndex = i;
+        }
+
+        /// <summary>The grid shows the visible columns in their order, as they are set now.</summary>
+        internal void Relayout()
+        {
+            if (_grid == null)
+                return;
+            PropertyDescriptorCollection fields = ((ITypedList)_source).GetItemProperties(null);
+            _grid.Columns.Clear();
+            foreach (GridColumn column in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
+                _grid.Columns.Add(column.CreateColumn(fields.Find(column.FieldName ?? "", true)?.PropertyType));
+        }
+
+        /// <summary>A row that a format condition's expression matches takes its back colour.</summary>
+        private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            var row = e.RowIndex >= 0 && e.RowIndex < _grid.Rows.Count ? _grid.Rows[e.RowIndex].DataBoundItem as DataRowView : null;
+            if (row == null)
+                return;
+            foreach (StyleFormatCondition condition in FormatConditions)
+                if (condition.Appearance.Options.UseBackColor && condition.Matches(row.Row))
+                    e.CellStyle.BackColor = condition.Appearance.BackColor;
+        }
+
+        /// <summary>A tick is put into the cell at once, unless the check edit's EditValueChanging refuses it, and reported through the check edit.</summary>
         private void OnCurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
-            if (_grid.IsCurrentCellDirty && CurrentColumn()?.ColumnEdit is RepositoryItemCheckEdit)
+            if (_grid.IsCurrentCellDirty && CurrentColumn()?.ColumnEdit is RepositoryItemCheckEdit checkEdit)
             {
-                _grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                var changing = new DevExpress.XtraEditors.Controls.ChangingEventArgs(_grid.CurrentCell.Value, _grid.CurrentCell.EditedFormattedValue);
+                checkEdit.RaiseEditValueChanging(changing);
+                if (changing.Cancel)
+                    _grid.CancelEdit();
+                else
+                    _grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
         }
 
@@ -284,8 +470,30 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private GridColumn CurrentColumn()
         {
-            DataGridViewCell cell = _grid.CurrentCell;
+            DataGridViewCell cell = _grid?.CurrentCell;
             return cell == null ? null : Columns.FirstOrDefault(c => c.Name == _grid.Columns[cell.ColumnIndex].Name);
+        }
+
+        /// <summary>Writes the columns' order, width and visibility.</summary>
+        public void SaveLayoutToStream(System.IO.Stream stream)
+        {
+            new System.Xml.Linq.XElement("Layout", Columns.Select(c => new System.Xml.Linq.XElement("Column",
+                new System.Xml.Linq.XAttribute("Name", c.Name ?? c.FieldName), new System.Xml.Linq.XAttribute("VisibleIndex", c.VisibleIndex),
+                new System.Xml.Linq.XAttribute("Width", _grid != null && _grid.Columns.Contains(c.Name ?? "") ? _grid.Columns[c.Name].Width : c.Width)))).Save(stream);
+        }
+
+        /// <summary>Brings back the columns' order, width and visibility that SaveLayoutToStream wrote.</summary>
+        public void RestoreLayoutFromXml(string file)
+        {
+            foreach (System.Xml.Linq.XElement saved in System.Xml.Linq.XDocument.Load(file).Root.Elements("Column"))
+            {
+                GridColumn column = Columns.FirstOrDefault(c => (c.Name ?? c.FieldName) == (string)saved.Attribute("Name"));
+                if (column != null)
+                {
+                    column.Width = (int)saved.Attribute("Width");
+                    column.VisibleIndex = (int)saved.Attribute("VisibleIndex");
+                }
+            }
         }
 
         public void BeginUpdate() { _grid?.SuspendLayout(); }
