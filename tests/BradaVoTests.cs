@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using BradaVo;
+using Xunit;
+
+namespace Tests
+{
+    public class BradaVoTests
+    {
+        static readonly string Sample = Path.Combine(Path.GetDirectoryName(typeof(BradaVoTests).Assembly.Location), "..", "..", "..", "..", "stubs", "CisModule", "samples", "Bank");
+
+        /// <summary>A copy of the sample bank for the module, a working folder, and the client and processor BradaVo connects with.</summary>
+        static (clsClientPrirero client, clsProcessPrirero process, string work) Connect()
+        {
+            string bank = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            foreach (string file in Directory.GetFiles(Sample, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(bank, file.Substring(Sample.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            Environment.SetEnvironmentVariable("CIS_MODULE_BANK", bank);
+            string work = Directory.CreateDirectory(Path.Combine(bank, "work")).FullName;
+            var client = new clsClientPrirero();
+            Assert.True(client.BeginSession());
+            client.SetWorkingFolder(work);
+            return (client, new clsProcessPrirero { WorkingDir = work }, work);
+        }
+
+        static string Answer(clsClientPrirero client, string request, params string[] attachments)
+        {
+            Assert.True(client.AddRequest(request));
+            foreach (string attachment in attachments)
+                Assert.True(client.AddAttachment(attachment));
+            Assert.True(client.CallExecute());
+            string response;
+            Assert.True(client.GetResponseFile(out response));
+            return response;
+        }
+
+        [Fact]
+        public void ConnectReadsTheContractsAndAccountsOnTheCard()
+        {
+            var (client, process, work) = Connect();
+            string request, status, message;
+            Assert.True(process.GetContractInfoRequest(out request));
+            Assert.True(process.ReadContracts(Answer(client, request), out status, out message));
+            stContractInfo contract = process.DictContracts.Values.Single();
+            Assert.Equal(("C1001", "U2001", "JANSSENS"), (contract.Sc_EbankingContractId, contract.Sc_EbankingUserId, contract.Sc_PKIUser));
+            Assert.Equal(new[] { "UPLOAD XMLCT", "UPLOAD XMLDD", "DWNLD CODA" }, contract.Sc_AllowedActionsList.Rows.Cast<DataRow>().Select(row => row["ActionName"] + " " + row["ActionPropertyValue"]));
+
+            Assert.True(process.GetAccountsRequest(out request));
+            Assert.True(process.ReadAccounts(Answer(client, request), out status, out message));
+            Assert.Equal(new[] { "BE68539007547034", "BE71096123456769" }, process.DictAccounts.Values.Select(account => account.Sa_Representations.Rows[0]["Account"].ToString()));
+            client.EndSession();
+        }
+
+        [Fact]
+        public void AnUploadedFileGetsItsIdAndItsFeedbackFollowsItsHash()
+        {
+            var (client, process, work) = Connect();
+            string payment = Path.Combine(work, "payment.xml");
+            File.WriteAllText(payment, "<Document><CstmrCdtTrfInitn/></Document>");
+            var file = new stFileForUpload { Stu_EbankingUserId = "U2001", Stu_EbankingContractId = "C1001", Stu_LocalFileName = payment, Stu_FileFormat = "XMLCT", Stu_Reference = payment, Stu_Locale = "nl:BE", Stu_FeedBackAddress = "", Stu_HashValue = process.GetHashValue(payment) };
+            string request, status, message;
+            Assert.True(process.GetUploadRequest(out request, file));
+            Assert.Equal(new object[] { "BF000001" }, process.ReadUploadResponse(Answer(client, request, payment), out status, out message).ToArray());
+
+            var uploads = new DataTable();
+            uploads.Columns.Add("FileId");
+            uploads.Rows.Add("BF000001");
+            Assert.True(process.GetUploadFeedbackRequest(out request, uploads.Rows[0], "C1001", "U2001"));
+            Assert.Equal("ST_VALIDATION_OK", process.ReadUploadFeedBackResponse(Answer(client, request), out status, out message).Rows[0]["Status"]);
+
+            file.Stu_FileFormat = "CIRI_FBF";
+            Assert.True(process.GetUploadRequest(out request, file));
+            Assert.Empty(process.ReadUploadResponse(Answer(client, request, payment), out status, out message));
+            Assert.Equal("ERROR", status);
+        }
+
+        [Fact]
+        public void CodaFilesAreListedForTheirDatesAndStatusAndDownloaded()
+        {
+            var (client, process, work) = Connect();
+            var available = new DataTable();
+            foreach (string column in new[] { "FileId", "FileName", "FileSize", "FileFormat", "ReceptionDate", "BankId", "Reference", "DownloadStatus", "ContractId", "UserId" })
+                available.Columns.Add(column);
+            available.Columns.Add("Selected", typeof(bool));
+            var contract = new stContractAndBankingId { Scb_EbankingContractId = "C1001", Scb_EbankingUserId = "U2001", Scb_FromDate = "01122024", Scb_ToDate = "31122024", Scb_Status = "NOT DOWNLOADED" };
+            string request, status, message;
+            Assert.True(process.GetAvailableReportFilesRequest(out request, contract));
+            process.ReadAvailableReportFilesResponse(Answer(client, request), contract, ref available, out status, out message);
+            DataRow file = available.Rows.Cast<DataRow>().Single();
+            Assert.Equal(("CODA", "01122024", "NOT DOWNLOADED", "C1001"), (file["FileFormat"], file["ReceptionDate"], file["DownloadStatus"], file["ContractId"]));
+
+            Assert.True(process.GetDownloadReportFilesRequest(out request, new stFileForDownload { Std_EbankingContractId = "C1001", Std_EbankingUserId = "U2001", Std_FileId = file["FileId"].ToString() }));
+            Answer(client, request);
+            long count;
+            client.GetNumberAttachment(out count);
+            Assert.Equal(1, count);
+            Assert.Equal("BE68539007547034", new clsTordeDor().ReadBankAccountFromCodaFile(client.GetAttachment(0)));
+
+            available.Clear();
+            contract.Scb_FromDate = "02122024";
+            contract.Scb_Status = "ALL";
+            Assert.True(process.GetAvailableReportFilesRequest(out request, contract));
+            process.ReadAvailableReportFilesResponse(Answer(client, request), contract, ref available, out status, out message);
+            Assert.Empty(available.Rows);
+        }
+
+        [Fact]
+        public void BankFilesAreRecognisedWithTheirAccountAndOldNumbersBecomeIban()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string Check(string name, string content)
+            {
+                string path = Path.Combine(folder, name);
+                File.WriteAllText(path, content);
+                string account, type;
+                return new clsTordeDor().GetBankFileInfo(path, out account, out type) ? type + " " + account : "refused";
+            }
+            Assert.Equal("XMLCT BE68539007547034", Check("ct.xml", "<Document xmlns=\"urn:iso:std:iso:20022:tech:xsd:pain.001.001.02\"><pain.001.001.02><PmtInf><DbtrAcct><Id><IBAN>BE68539007547034</IBAN></Id></DbtrAcct></PmtInf></pain.001.001.02></Document>"));
+            Assert.Equal("XMLDD BE71096123456769", Check("dd.xml", "<Document xmlns=\"urn:iso:std:iso:20022:tech:xsd:pain.008.001.01\"><pain.008.001.01><PmtInf><CdtrAcct><Id><IBAN>BE71096123456769</IBAN></Id></CdtrAcct></PmtInf></pain.008.001.01></Document>"));
+            Assert.Equal("CIRI_FBF BE68539007547034", Check("fbf.txt", "00 00" + new string(' ', 9) + "01" + new string(' ', 7) + "000" + "539007547034" + new string(' ', 30)));
+            Assert.Equal("refused", Check("short.txt", "00000"));
+            // A number whose check digits fail keeps the type but gives no account.
+            Assert.Equal("CIRI_FBF ", Check("badcheck.txt", "00 00" + new string(' ', 9) + "01" + new string(' ', 7) + "000" + "539007547035" + new string(' ', 30)));
+        }
+        [Fact]
+        public void TheWorkingFolderIsCheckedByWritingInIt()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            Assert.True(new clsSettings().CheckForWritableWorkingDirectory(folder));
+            using (var dialogs = new Dialogs(System.Windows.Forms.DialogResult.OK))
+            {
+                Assert.False(new clsSettings().CheckForWritableWorkingDirectory(Path.Combine(folder, "missing")));
+                Assert.Equal(new[] { "The working folder cannot be written to." }, dialogs.Texts);
+            }
+        }
+
+        [Fact]
+        public void TheHistoryStaysBetweenRuns()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + "_HIST.xml");
+            string connection = "XpoProvider=XmlDataSet;Data Source=" + file + ";Read Only=false";
+            DevExpress.Xpo.XpoDefault.DataLayer = DevExpress.Xpo.XpoDefault.GetDataLayer(connection, DevExpress.Xpo.DB.AutoCreateOption.DatabaseAndSchema);
+            new PrireroHistory { Action = "Download", FileName = "a.cod", BankAccount = "BE68539007547034", FileFolder = "/tmp/a" }.Save();
+            new PrireroHistory { Action = "Upload", FileName = "b.xml" }.Save();
+
+            DevExpress.Xpo.XpoDefault.DataLayer = DevExpress.Xpo.XpoDefault.GetDataLayer(connection, DevExpress.Xpo.DB.AutoCreateOption.DatabaseAndSchema);
+            var history = new DevExpress.Xpo.XPCollection { ObjectType = typeof(PrireroHistory) };
+            history.Load();
+            Assert.Equal(new[] { "Download a.cod", "Upload b.xml" }, history.Cast<PrireroHistory>().Select(row => row.Action + " " + row.FileName));
+            var found = new DevExpress.Xpo.XPCollection<PrireroHistory>(new DevExpress.Xpo.UnitOfWork(), new DevExpress.Data.Filtering.BinaryOperator("FileName", "a.cod"));
+            Assert.Equal("/tmp/a", found.Single().FileFolder);
+        }
+    }
+}
