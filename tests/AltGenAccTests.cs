@@ -12,8 +12,6 @@ namespace Tests
 {
     public class AltGenAccTests
     {
-        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-
         /// <summary>Runs the component on a database holding book years 2023 and 2024 (four periods each), two schemes and four accounts; the action drives its window.</summary>
         static void Run(Action<Form> window)
         {
@@ -42,7 +40,7 @@ namespace Tests
             string shown = null;
             using (var dialogs = new Dialogs((Action<Form>)(dialog => shown = dialog is AlternativeGeneralAccountsHistorics.PrintPreviewForm ? dialog.Controls[0].Text : null)))
             {
-                Find<Button>(form, "btnOK").PerformClick();
+                form.Find<Button>("btnOK").PerformClick();
                 return shown ?? dialogs.Texts.Single();
             }
         }
@@ -55,32 +53,32 @@ namespace Tests
             string[] found = null;
             Run(form =>
             {
-                Assert.Equal(("2024", "1", "4", "1"), (Find<ComboBox>(form, "cmbFinancialYear").Text, Find<TextBox>(form, "txtFromPeriod").Text, Find<TextBox>(form, "txtToPeriod").Text, Find<ComboBox>(form, "cmbAlternativeAccount").Text));
-                Find<TextBox>(form, "txtFromSelection").Text = "60";
-                Find<TextBox>(form, "txtToSelection").Text = "700000";
+                Assert.Equal(("2024", "1", "4", "1"), (form.Find<ComboBox>("cmbFinancialYear").Text, form.Find<TextBox>("txtFromPeriod").Text, form.Find<TextBox>("txtToPeriod").Text, form.Find<ComboBox>("cmbAlternativeAccount").Text));
+                form.Find<TextBox>("txtFromSelection").Text = "60";
+                form.Find<TextBox>("txtToSelection").Text = "700000";
                 // Leaving the account boxes: an unknown code opens the search, an exact one is kept.
                 using (new Dialogs((Action<Form>)(search =>
                 {
-                    ListView accounts = Find<ListView>(search, "lvwAccounts");
+                    ListView accounts = search.Find<ListView>("lvwAccounts");
                     found = accounts.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
                     accounts.Items[1].Selected = true;
-                    Find<Button>(search, "btnOK").PerformClick();
+                    search.Find<Button>("btnOK").PerformClick();
                 })))
                     form.ValidateChildren();
-                Find<RadioButton>(form, "radReportTypeSimple").Checked = true;
+                form.Find<RadioButton>("radReportTypeSimple").Checked = true;
                 range = PressOk(form);
 
-                Find<TextBox>(form, "txtSelectionList").Text = "610000;600000,600000 604000";
+                form.Find<TextBox>("txtSelectionList").Text = "610000;600000,600000 604000";
                 list = PressOk(form);
 
                 // An unknown code after a pick opens the search again; cancelled, the box is emptied.
-                Find<TextBox>(form, "txtFromSelection").Text = "999";
+                form.Find<TextBox>("txtFromSelection").Text = "999";
                 using (var search = new Dialogs(DialogResult.Cancel))
                 {
                     form.ValidateChildren();
                     searched = search.Texts.ToArray();
                 }
-                unknown = Find<TextBox>(form, "txtFromSelection").Text;
+                unknown = form.Find<TextBox>("txtFromSelection").Text;
             });
 
             Assert.Equal(new[] { "600000", "604000" }, found);
@@ -99,20 +97,20 @@ namespace Tests
             var refused = new System.Collections.Generic.List<string>();
             Run(form =>
             {
-                Find<TextBox>(form, "txtToPeriod").Text = "3";
-                Find<TextBox>(form, "txtFromPeriod").Text = "4";
-                Find<RadioButton>(form, "radSelectionList").Checked = true;
+                form.Find<TextBox>("txtToPeriod").Text = "3";
+                form.Find<TextBox>("txtFromPeriod").Text = "4";
+                form.Find<RadioButton>("radSelectionList").Checked = true;
                 refused.Add(PressOk(form));
-                Find<TextBox>(form, "txtSelectionList").Text = "600000";
+                form.Find<TextBox>("txtSelectionList").Text = "600000";
                 refused.Add(PressOk(form));
-                Find<TextBox>(form, "txtFromPeriod").Text = "1";
-                Find<RadioButton>(form, "radSelectionFromTo").Checked = true;
+                form.Find<TextBox>("txtFromPeriod").Text = "1";
+                form.Find<RadioButton>("radSelectionFromTo").Checked = true;
                 refused.Add(PressOk(form));
-                Find<TextBox>(form, "txtFromSelection").Text = "700000";
-                Find<TextBox>(form, "txtToSelection").Text = "600000";
+                form.Find<TextBox>("txtFromSelection").Text = "700000";
+                form.Find<TextBox>("txtToSelection").Text = "600000";
                 refused.Add(PressOk(form));
-                Find<ComboBox>(form, "cmbFinancialYear").SelectedValue = "2023";
-                refused.Add(Find<TextBox>(form, "txtFromPeriod").Text + ".." + Find<TextBox>(form, "txtToPeriod").Text);
+                form.Find<ComboBox>("cmbFinancialYear").SelectedValue = "2023";
+                refused.Add(form.Find<TextBox>("txtFromPeriod").Text + ".." + form.Find<TextBox>("txtToPeriod").Text);
             });
             Assert.Equal(new[] { "Enter the list of accounts.", "The last period comes before the first period.", "Enter the first account.", "The last account comes before the first account.", "1..4" }, refused);
         }

@@ -9,19 +9,10 @@ namespace Tests
 {
     public class BradaVoTests
     {
-        static readonly string Sample = Path.Combine(Path.GetDirectoryName(typeof(BradaVoTests).Assembly.Location), "..", "..", "..", "..", "stubs", "CisModule", "samples", "Bank");
-
         /// <summary>A copy of the sample bank for the module, a working folder, and the client and processor BradaVo connects with.</summary>
         static (clsClientPrirero client, clsProcessPrirero process, string work) Connect()
         {
-            string bank = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            foreach (string file in Directory.GetFiles(Sample, "*", SearchOption.AllDirectories))
-            {
-                string copy = Path.Combine(bank, file.Substring(Sample.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
-            Environment.SetEnvironmentVariable("CIS_MODULE_BANK", bank);
+            string bank = CisTests.Bank();
             string work = Directory.CreateDirectory(Path.Combine(bank, "work")).FullName;
             var client = new clsClientPrirero();
             Assert.True(client.BeginSession());

@@ -11,7 +11,7 @@ namespace Tests
     public class CisTests
     {
         /// <summary>A copy of the sample bank folder, for the module to work on.</summary>
-        static string Bank()
+        internal static string Bank()
         {
             string bank = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             string sample = Path.Combine(Path.GetDirectoryName(typeof(CisTests).Assembly.Location), "..", "..", "..", "..", "stubs", "CisModule", "samples", "Bank");

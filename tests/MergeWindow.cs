@@ -10,6 +10,8 @@ namespace Tests
     {
         public static Control Find(this Form form, string name) => form.Controls.Find(name, true).Single();
 
+        public static T Find<T>(this Form form, string name) where T : Control => (T)form.Find(name);
+
         public static void Press(this Form form, string button, params object[] dialogAnswers)
         {
             using (new Dialogs(dialogAnswers))

@@ -24,16 +24,14 @@ namespace Tests
             Environment.CurrentDirectory = Folder;
         }
 
-        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-
         /// <summary>Gives the range parameter shown in the parameters window the range from..to, bounds included.</summary>
         static Action<Form> GiveRange(string from, string to) => form =>
         {
-            Find<TextBox>(form, "textBoxStart").Text = from;
-            Find<TextBox>(form, "textBoxEnd").Text = to;
-            Find<CheckBox>(form, "checkBoxIncludeStart").Checked = true;
-            Find<CheckBox>(form, "checkBoxIncludeEnd").Checked = true;
-            Find<Button>(form, "btnAddRange").PerformClick();
+            form.Find<TextBox>("textBoxStart").Text = from;
+            form.Find<TextBox>("textBoxEnd").Text = to;
+            form.Find<CheckBox>("checkBoxIncludeStart").Checked = true;
+            form.Find<CheckBox>("checkBoxIncludeEnd").Checked = true;
+            form.Find<Button>("btnAddRange").PerformClick();
         };
 
         static string Exported(ReportEngine engine, string type)
@@ -62,8 +60,8 @@ namespace Tests
             string[] listed = null, asked = null;
             string preview = null;
             using (new Dialogs(
-                (Action<Form>)(form => { listed = Find<ListBox>(form, "listBoxReports").Items.Cast<string>().ToArray(); Find<ListBox>(form, "listBoxReports").SelectedItem = "Balans"; }),
-                (Action<Form>)(form => { asked = Find<TreeView>(form, "treeViewReportList").Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray(); GiveRange("1", "6")(form); }),
+                (Action<Form>)(form => { listed = form.Find<ListBox>("listBoxReports").Items.Cast<string>().ToArray(); form.Find<ListBox>("listBoxReports").SelectedItem = "Balans"; }),
+                (Action<Form>)(form => { asked = form.Find<TreeView>("treeViewReportList").Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray(); GiveRange("1", "6")(form); }),
                 (Action<Form>)(form => preview = form.Controls[0].Text)))
             {
                 Assert.True(component.ComponentInit(host));
@@ -145,7 +143,7 @@ namespace Tests
                 engine.ReportSettings.addDiscreteParameter("Currency", "USD");
                 engine.ReportSettings.addDiscreteParameter("Unknown", "x");
                 string[] asked = null;
-                using (new Dialogs((Action<Form>)(form => asked = Find<TreeView>(form, "treeViewReportList").Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray()), DialogResult.Cancel))
+                using (new Dialogs((Action<Form>)(form => asked = form.Find<TreeView>("treeViewReportList").Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray()), DialogResult.Cancel))
                     engine.Print(ActionOfReport.screen, false);
                 Assert.Equal(onlyMissing ? new[] { "Period" } : new[] { "Year", "Journal", "Currency", "Period" }, asked);
                 Assert.Equal(new object[] { "MK", "VK", "AK" }, engine.ReportDoc.ParameterFields["Journal"].CurrentValues.Cast<CrystalDecisions.Shared.ParameterDiscreteValue>().Select(value => value.Value));
@@ -258,7 +256,7 @@ namespace Tests
                     string[] listed = null;
                     string preview = null;
                     using (new Dialogs(
-                        (Action<Form>)(form => { listed = Find<ListBox>(form, "listBoxReports").Items.Cast<string>().ToArray(); Find<ListBox>(form, "listBoxReports").SelectedItem = "Customers"; }),
+                        (Action<Form>)(form => { listed = form.Find<ListBox>("listBoxReports").Items.Cast<string>().ToArray(); form.Find<ListBox>("listBoxReports").SelectedItem = "Customers"; }),
                         (Action<Form>)(form => preview = form.Controls[0].Text)))
                         engine.Print(ActionOfReport.screen, false);
 

@@ -25,11 +25,19 @@ namespace OBRALIX.Utils
             public string Identification { get; set; } = "";
 
             /// <summary>
+            /// -1 for "1" (debit), else 1.
+            /// </summary>
+            protected static double SignOf(string sign)
+            {
+                return Convert.ToDouble(UnformattedValue(sign, StatementTypes.Sign));
+            }
+
+            /// <summary>
             /// The amount with its sign: "1" (debit) makes it negative.
             /// </summary>
             protected static double SignedAmount(string sign, string amount)
             {
-                return Convert.ToDouble(UnformattedValue(sign, StatementTypes.Sign)) * Convert.ToDouble(UnformattedValue(amount, StatementTypes.Amount12_3));
+                return SignOf(sign) * Convert.ToDouble(UnformattedValue(amount, StatementTypes.Amount12_3));
             }
 
             /// <summary>
@@ -107,7 +115,7 @@ namespace OBRALIX.Utils
             public string AccountStructure { get; set; } = "";
             public string Currency { get; set; } = "";
 
-            public double TSign { get { return Convert.ToDouble(UnformattedValue(Sign, StatementTypes.Sign)); } }
+            public double TSign { get { return SignOf(Sign); } }
             public double TAmount { get { return SignedAmount(Sign, Amount); } }
             public DateTime TValueDate { get { return DateOf(ValueDate); } }
         }
@@ -126,7 +134,7 @@ namespace OBRALIX.Utils
             public string BilateralZone { get; set; } = "";
             public string Currency { get; set; } = "";
 
-            public double TSign { get { return Convert.ToDouble(UnformattedValue(Sign, StatementTypes.Sign)); } }
+            public double TSign { get { return SignOf(Sign); } }
             public double TAmount { get { return SignedAmount(Sign, Amount); } }
             public DateTime TValueDate { get { return DateOf(ValueDate); } }
         }
@@ -212,7 +220,7 @@ namespace OBRALIX.Utils
             public string OtherPartyAccountNumberCountry { get; set; } = "";
             public string BIC { get; set; } = "";
 
-            public double TSign { get { return Convert.ToDouble(UnformattedValue(Sign, StatementTypes.Sign)); } }
+            public double TSign { get { return SignOf(Sign); } }
             public double TAmount { get { return SignedAmount(Sign, Amount); } }
             public DateTime TValueDate { get { return DateOf(ValueDate); } }
             public DateTime TEntryDate { get { return DateOf(EntryDate); } }

@@ -227,7 +227,7 @@ namespace CisModule
         private HashSet<string> Downloaded => new HashSet<string>(File.Exists(Path.Combine(Coda, "downloaded.txt")) ? File.ReadAllLines(Path.Combine(Coda, "downloaded.txt")) : new string[0]);
 
         /// <summary>The CODA files of the contract's accounts (the IBAN in record 1) received in the date range (the header's creation date), with the status asked for.</summary>
-        private IEnumerable<XElement> CodaFiles(XElement contract)
+        private IEnumerable<XElement> CodaFiles(XElement contract, DateTime from, DateTime to, string status)
         {
             HashSet<string> downloaded = Downloaded;
             var accounts = new HashSet<string>(contract.Elements("Account").Select(account => (string)account.Attribute("iban")));
@@ -238,10 +238,13 @@ namespace CisModule
                     continue;
                 string name = Path.GetFileName(file);
                 DateTime received = DateTime.ParseExact(lines[0].Substring(5, 6), "ddMMyy", CultureInfo.InvariantCulture);
+                string downloadStatus = downloaded.Contains(name) ? "DOWNLOADED" : "NOT DOWNLOADED";
+                if (received < from || received > to || (status != "ALL" && status != downloadStatus))
+                    continue;
                 yield return new XElement("file", new XElement("fileId", name), new XElement("fileName", name), new XElement("fileSize", new FileInfo(file).Length),
                     new XElement("fileFormat", "CODA"), new XElement("receptionDate", received.ToString("ddMMyyyy", CultureInfo.InvariantCulture)),
                     new XElement("bankId", lines[0].Substring(60, 11).Trim()), new XElement("reference", lines[0].Substring(24, 10).Trim()),
-                    new XElement("downloadStatus", downloaded.Contains(name) ? "DOWNLOADED" : "NOT DOWNLOADED"));
+                    new XElement("downloadStatus", downloadStatus));
             }
         }
 
@@ -255,11 +258,7 @@ namespace CisModule
             if (to < from)
                 return Refusal(ns + "getAvailableReportFilesResponse", requestId, "Exception.MC_CISDownloadToDateAfterFromDate");
             string status = (string)request.Descendants("status").FirstOrDefault() ?? "ALL";
-            return Response(ns + "getAvailableReportFilesResponse", requestId, new XElement("availableFiles", CodaFiles(contract).Where(file =>
-            {
-                DateTime received = DateTime.ParseExact((string)file.Element("receptionDate"), "ddMMyyyy", CultureInfo.InvariantCulture);
-                return received >= from && received <= to && (status == "ALL" || status == (string)file.Element("downloadStatus"));
-            })));
+            return Response(ns + "getAvailableReportFilesResponse", requestId, new XElement("availableFiles", CodaFiles(contract, from, to, status)));
         }
 
         /// <summary>Hands each file asked for back as an attachment in the working folder, and marks it downloaded.</summary>

@@ -249,10 +249,8 @@ namespace DevExpress.XtraEditors
             {
                 _binding = false;
             }
-            if (Properties.DataSource is ITypedList list)
-                Properties.View.Populate(list.GetItemProperties(null));
-            else if (Properties.DataSource is System.Data.DataTable table)
-                Properties.View.Populate(((ITypedList)table.DefaultView).GetItemProperties(null));
+            if (Properties.DataSource != null)
+                Properties.View.Populate(ListBindingHelper.GetListItemProperties(Properties.DataSource));
         }
 
         public new event EventHandler EditValueChanged;
