@@ -110,8 +110,9 @@ namespace Tests
             {
                 form.Show();
                 form.Browse(files);
-                form.Tick(0, 2);
+                form.Tick(0);
                 Assert.Equal("BE 0123.456.749", form.Find("txtVatNr").Text);
+                form.Tick(2);
 
                 Assert.Contains("The phone number is not entered.", form.Refusal());
 

@@ -1,4 +1,4 @@
-using System.Data;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -35,14 +35,22 @@ namespace Tests
                 form.Press("btnBrowse", file);
         }
 
-        /// <summary>Ticks the given rows of the window's grid table, as the check column does, and lets the window react.</summary>
+        /// <summary>
+        /// Clicks the check box of each given row in the window's grid, as Mono's grid takes a click: the cell
+        /// becomes current and its content is clicked, which puts the tick into the cell's edited value.
+        /// </summary>
         public static void Tick(this Form form, params int[] rows)
         {
-            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            var table = form.GetType().GetFields(flags).Select(f => f.GetValue(form)).OfType<DataTable>().Single(t => t.Columns.Contains("CHECKED"));
+            DataGridView grid = Controls(form).OfType<DataGridView>().First(g => g.Columns.OfType<DataGridViewCheckBoxColumn>().Any());
+            int column = grid.Columns.OfType<DataGridViewCheckBoxColumn>().First().Index;
+            MethodInfo contentClick = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (int row in rows)
-                table.Rows[row]["CHECKED"] = true;
-            form.GetType().GetMethod("UpdateDeclarerData", flags).Invoke(form, null);
+            {
+                grid.CurrentCell = grid[column, row];
+                contentClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+            }
         }
+
+        static IEnumerable<Control> Controls(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
     }
 }

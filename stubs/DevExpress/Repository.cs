@@ -12,9 +12,9 @@ using DevExpress.XtraEditors.Mask;
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+    public enum MaskType { None, Numeric, RegEx }
 
-    public enum AutoCompleteType { Default, None, Strong, Optimistic }
+    public enum AutoCompleteType { Default }
 
     public class MaskProperties
     {
@@ -38,7 +38,6 @@ namespace DevExpress.XtraEditors.Mask
             switch (MaskType)
             {
                 case MaskType.RegEx:
-                case MaskType.Regular:
                     return Regex.IsMatch(text, "^(?:" + EditMask + ")$");
                 case MaskType.Numeric:
                     decimal number;
@@ -52,19 +51,17 @@ namespace DevExpress.XtraEditors.Mask
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Undo, Redo, Plus, Minus, Combo, OK, Delete, DropDown }
+    public enum ButtonPredefines { Combo }
 
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum TextEditStyles { DisableTextEditor, HideTextEditor }
 
-    public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
+    public enum ExceptionMode { DisplayError, NoAction }
 
     public class EditorButton
     {
         public EditorButton() { }
 
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-
-        public ButtonPredefines Kind { get; set; }
+        public EditorButton(ButtonPredefines kind) { }
     }
 
     public class EditorButtonCollection : List<EditorButton> { }
@@ -84,17 +81,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
 
-    public class ChangingEventArgs : CancelEventArgs
-    {
-        public ChangingEventArgs(object oldValue, object newValue)
-        {
-            OldValue = oldValue;
-            NewValue = newValue;
-        }
-
-        public object OldValue { get; }
-        public object NewValue { get; }
-    }
+    public class ChangingEventArgs : CancelEventArgs { }
 
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 }

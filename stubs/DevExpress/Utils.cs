@@ -4,9 +4,9 @@ using System.ComponentModel;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
+    public enum DefaultBoolean { Default }
 
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+    public enum ToolTipIconType { None }
 }
 
 namespace DevExpress.LookAndFeel

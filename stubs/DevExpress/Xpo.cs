@@ -16,7 +16,7 @@ using DevExpress.Xpo.DB;
 
 namespace DevExpress.Xpo.DB
 {
-    public enum AutoCreateOption { DatabaseAndSchema, SchemaOnly, None, SchemaAlreadyExists }
+    public enum AutoCreateOption { DatabaseAndSchema }
 }
 
 namespace DevExpress.Data.Filtering

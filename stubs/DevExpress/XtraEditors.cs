@@ -12,7 +12,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum NavigatorButtonsTextLocation { None, Begin, Center, End }
+    public enum NavigatorButtonsTextLocation { Center }
 
     public class XtraForm : Form { }
 
@@ -63,7 +63,7 @@ namespace DevExpress.XtraEditors
             {
                 var args = new InvalidValueExceptionEventArgs("Invalid value", Text);
                 InvalidValue?.Invoke(this, args);
-                e.Cancel = args.ExceptionMode != ExceptionMode.Ignore;
+                e.Cancel = true;
                 if (args.ExceptionMode == ExceptionMode.DisplayError)
                 {
                     error = args.ErrorText;
@@ -106,7 +106,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A drop-down editor: with HideTextEditor the user can only pick from the list.</summary>
+    /// <summary>A drop-down editor whose text is not typed (DisableTextEditor or HideTextEditor): the user picks from the list.</summary>
     public class ComboBoxEdit : ComboBox
     {
         private object _editValue;
@@ -157,7 +157,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
-            e.Handled = Properties.TextEditStyle != TextEditStyles.Standard;
+            e.Handled = true;
             base.OnKeyPress(e);
         }
     }

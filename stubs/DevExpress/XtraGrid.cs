@@ -131,7 +131,7 @@ namespace DevExpress.XtraGrid
 
     public class GridColumnSummaryItem : GridSummaryItem { }
 
-    public enum FormatConditionEnum { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression }
+    public enum FormatConditionEnum { Expression }
 
     public class AppearanceOptions
     {
@@ -152,7 +152,7 @@ namespace DevExpress.XtraGrid
         public string Expression { get; set; }
 
         internal bool Matches(DataRow row) =>
-            Condition == FormatConditionEnum.Expression && !string.IsNullOrEmpty(Expression) && row.Table.Select(GridView.Expression(Expression)).Contains(row);
+            !string.IsNullOrEmpty(Expression) && row.Table.Select(GridView.Expression(Expression)).Contains(row);
     }
 }
 
@@ -165,7 +165,7 @@ namespace DevExpress.XtraGrid.Columns
 
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
-        public bool ReadOnly { get { return _readOnly; } set { _readOnly = value; Column?.Changed(); } }
+        public bool ReadOnly { get { return _readOnly; } set { _readOnly = value; Column?.View?.ShowReadOnly(Column); } }
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
     }
@@ -251,7 +251,7 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowFilterPanelMode { Never }
 
     public class BaseView : Component, ISupportInitialize
     {
@@ -265,7 +265,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum DrawFocusRectStyle { RowFocus }
 
     public class GridOptionsView
     {
@@ -389,7 +389,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (_grid != grid)
             {
-                grid.CurrentCellDirtyStateChanged += OnCurrentCellDirtyStateChanged;
+                grid.CellContentClick += OnCellContentClick;
                 grid.CellValueChanged += OnCellValueChanged;
                 grid.CellFormatting += OnCellFormatting;
             }
@@ -437,12 +437,15 @@ namespace DevExpress.XtraGrid.Views.Grid
                     e.CellStyle.BackColor = condition.Appearance.BackColor;
         }
 
-        /// <summary>A tick is put into the cell at once, unless the check edit's EditValueChanging refuses it, and reported through the check edit.</summary>
-        private void OnCurrentCellDirtyStateChanged(object sender, EventArgs e)
+        /// <summary>
+        /// A click on a check box (which Mono's grid only keeps as the cell's edited value) is put into
+        /// the cell at once, unless the check edit's EditValueChanging refuses it, and reported through the check edit.
+        /// </summary>
+        private void OnCellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (_grid.IsCurrentCellDirty && CurrentColumn()?.ColumnEdit is RepositoryItemCheckEdit checkEdit)
+            if (e.RowIndex >= 0 && !_grid[e.ColumnIndex, e.RowIndex].ReadOnly && ColumnAt(e.ColumnIndex)?.ColumnEdit is RepositoryItemCheckEdit checkEdit)
             {
-                var changing = new DevExpress.XtraEditors.Controls.ChangingEventArgs(_grid.CurrentCell.Value, _grid.CurrentCell.EditedFormattedValue);
+                var changing = new DevExpress.XtraEditors.Controls.ChangingEventArgs();
                 checkEdit.RaiseEditValueChanging(changing);
                 if (changing.Cancel)
                     _grid.CancelEdit();
@@ -471,7 +474,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         private GridColumn CurrentColumn()
         {
             DataGridViewCell cell = _grid?.CurrentCell;
-            return cell == null ? null : Columns.FirstOrDefault(c => c.Name == _grid.Columns[cell.ColumnIndex].Name);
+            return cell == null ? null : ColumnAt(cell.ColumnIndex);
+        }
+
+        private GridColumn ColumnAt(int index) => Columns.FirstOrDefault(c => c.Name == _grid.Columns[index].Name);
+
+        /// <summary>A column's read-only flag goes to its shown column alone.</summary>
+        internal void ShowReadOnly(GridColumn column)
+        {
+            if (_grid != null && _grid.Columns.Contains(column.Name ?? ""))
+                _grid.Columns[column.Name].ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit;
         }
 
         /// <summary>Writes the columns' order, width and visibility.</summary>
