@@ -2,7 +2,10 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using BradaVo;
+using DevExpress.XtraEditors;
 using Xunit;
 
 namespace Tests
@@ -120,6 +123,30 @@ namespace Tests
             // A number whose check digits fail keeps the type but gives no account.
             Assert.Equal("CIRI_FBF ", Check("badcheck.txt", "00 00" + new string(' ', 9) + "01" + new string(' ', 7) + "000" + "539007547035" + new string(' ', 30)));
         }
+        [Fact]
+        public void AllInAnUploadFilterLeavesThatFieldUnfiltered()
+        {
+            var form = (frmMain)FormatterServices.GetUninitializedObject(typeof(frmMain));
+            var fileType = new ComboBoxEdit();
+            fileType.Properties.Items.AddRange(new object[] { "All", "XMLCT", "XMLDD" });
+            var status = new ComboBoxEdit();
+            status.Properties.Items.AddRange(new object[] { "All", "To be sent", "Sent" });
+            var view = new DevExpress.XtraGrid.Views.Grid.GridView();
+            foreach (var (field, value) in new (string, object)[] { ("m_CurrentBankAccount", "BE68539007547034"), ("cmbFileType", fileType), ("cmbStatus", status), ("gridViewUL", view) })
+                typeof(frmMain).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
+            string Filter(int type, int state)
+            {
+                fileType.SelectedIndex = type;
+                status.SelectedIndex = state;
+                typeof(frmMain).GetMethod("SetGridNewFilesActiveFilterString", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                return view.ActiveFilterString;
+            }
+
+            Assert.Equal("BankAccount='BE68539007547034' AND BankFileFormat='XMLCT'", Filter(1, 0));
+            Assert.Equal("BankAccount='BE68539007547034'", Filter(0, 0));
+            Assert.Equal("BankAccount='BE68539007547034' AND StatusId='1'", Filter(0, 2));
+        }
+
         [Fact]
         public void TheWorkingFolderIsCheckedByWritingInIt()
         {

@@ -2699,7 +2699,7 @@ namespace BradaVo {
 				{
 					this.gridViewUL.ActiveFilterString = "BankAccount='" + m_CurrentBankAccount+ "'";
 				}
-				if ((this.cmbFileType.Text != "" | this.cmbFileType.SelectedIndex >0) 
+				if ((this.cmbFileType.Text != "" & this.cmbFileType.SelectedIndex >0) 
 					& (this.cmbStatus.Text == "" | this.cmbStatus.SelectedIndex == 0))
 				{
 					this.gridViewUL.ActiveFilterString = "BankAccount='" + m_CurrentBankAccount + "' AND BankFileFormat='" + this.cmbFileType.Text + "'";
@@ -2709,18 +2709,17 @@ namespace BradaVo {
 				// (a) an empty Status selection e.g. no values are leading
 				// (b) a value in the Status selection to create a filter
 				if ((this.cmbFileType.Text == "" | cmbFileType.SelectedIndex == 0) 
-					& (this.cmbStatus.Text != "" | this.cmbStatus.SelectedIndex > 0))
+					& (this.cmbStatus.Text != "" & this.cmbStatus.SelectedIndex > 0))
 				{
 					// The status items sit one place above StatusId. Index 1 (to be sent) filters
 					// StatusId 0, and index 2 (sent) filters StatusId 1.
 					this.gridViewUL.ActiveFilterString = "BankAccount='" + m_CurrentBankAccount + "' AND StatusId='" + (this.cmbStatus.SelectedIndex - 1) + "'";
 				}
-				if ((this.cmbFileType.Text != "" | this.cmbFileType.SelectedIndex > 0) 
-					& (this.cmbStatus.Text != "" | this.cmbStatus.SelectedIndex > 0))
+				if ((this.cmbFileType.Text != "" & this.cmbFileType.SelectedIndex > 0) 
+					& (this.cmbStatus.Text != "" & this.cmbStatus.SelectedIndex > 0))
 				{
 					// Example: account X, type XMLCT and status index 2 give "BankAccount='X' AND
-					// StatusId='1' AND BankFileFormat='XMLCT'". The four blocks run in turn, and a
-					// later match replaces an earlier filter.
+					// StatusId='1' AND BankFileFormat='XMLCT'".
 					this.gridViewUL.ActiveFilterString = "BankAccount='" + m_CurrentBankAccount + "' AND StatusId='" + (this.cmbStatus.SelectedIndex - 1) + "' AND BankFileFormat='" + this.cmbFileType.Text + "'";
 				}
 			}

@@ -47,6 +47,8 @@ namespace CisModule
                 session = (IntPtr)(++lastSession);
                 sessions[session] = new Session();
             }
+            lastCode = 0;
+            lastMessage = "";
             return 0;
         }
 
@@ -57,16 +59,22 @@ namespace CisModule
             return 0;
         }
 
-        /// <summary>Runs a call on an open session, keeping its error as the last one.</summary>
+        /// <summary>Runs a call on an open session; its code, 0 when it succeeds, is the session's last error.</summary>
         public int Session(IntPtr session, Func<Session, int> call)
+        {
+            Session open = Open(session);
+            if (open == null)
+                return Fail(-1, "Valid session requested");
+            open.LastCode = CardRemoved ? open.Failed(-1018, "Smart card removed") : call(open);
+            return open.LastCode;
+        }
+
+        private Session Open(IntPtr session)
         {
             Session open;
             lock (sessions)
                 sessions.TryGetValue(session, out open);
-            if (open == null)
-                return Fail(-1, "Valid session requested");
-            int code = CardRemoved ? -1018 : call(open);
-            return code == 0 ? 0 : Fail(code, code == -1018 ? "Smart card removed" : open.Error ?? "CIS error " + code);
+            return open;
         }
 
         private int Fail(int code, string message)
@@ -76,10 +84,12 @@ namespace CisModule
             return code;
         }
 
+        /// <summary>The session's last error, or the module's when there is no such session.</summary>
         public int LastError(IntPtr session, out string message)
         {
-            message = lastMessage;
-            return lastCode;
+            Session open = Open(session);
+            message = open == null ? lastMessage : open.LastCode == 0 ? "" : open.Error;
+            return open == null ? lastCode : open.LastCode;
         }
 
         public int PkiUser(out string user)
@@ -290,6 +300,7 @@ namespace CisModule
         public bool Called;
         public string ResponseFile;
         public string Error;
+        public int LastCode;
 
         public int Failed(int code, string message)
         {
