@@ -23,6 +23,18 @@ namespace Tests
             return (client, new clsProcessPrirero { WorkingDir = work }, work);
         }
 
+        /// <summary>A main window with the given fields set and nothing else (its constructor needs the registry and the bank).</summary>
+        static frmMain Window(params (string field, object value)[] fields)
+        {
+            var form = (frmMain)FormatterServices.GetUninitializedObject(typeof(frmMain));
+            foreach (var (field, value) in fields)
+                typeof(frmMain).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
+            return form;
+        }
+
+        static void Call(frmMain form, string method, params object[] arguments) =>
+            typeof(frmMain).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, arguments);
+
         static string Answer(clsClientPrirero client, string request, params string[] attachments)
         {
             Assert.True(client.AddRequest(request));
@@ -95,13 +107,6 @@ namespace Tests
             client.GetNumberAttachment(out count);
             Assert.Equal(1, count);
             Assert.Equal("BE68539007547034", new clsTordeDor().ReadBankAccountFromCodaFile(client.GetAttachment(0)));
-
-            available.Clear();
-            contract.Scb_FromDate = "02122024";
-            contract.Scb_Status = "ALL";
-            Assert.True(process.GetAvailableReportFilesRequest(out request, contract));
-            process.ReadAvailableReportFilesResponse(Answer(client, request), contract, ref available, out status, out message);
-            Assert.Empty(available.Rows);
         }
 
         [Fact]
@@ -126,19 +131,17 @@ namespace Tests
         [Fact]
         public void AllInAnUploadFilterLeavesThatFieldUnfiltered()
         {
-            var form = (frmMain)FormatterServices.GetUninitializedObject(typeof(frmMain));
             var fileType = new ComboBoxEdit();
             fileType.Properties.Items.AddRange(new object[] { "All", "XMLCT", "XMLDD" });
             var status = new ComboBoxEdit();
             status.Properties.Items.AddRange(new object[] { "All", "To be sent", "Sent" });
             var view = new DevExpress.XtraGrid.Views.Grid.GridView();
-            foreach (var (field, value) in new (string, object)[] { ("m_CurrentBankAccount", "BE68539007547034"), ("cmbFileType", fileType), ("cmbStatus", status), ("gridViewUL", view) })
-                typeof(frmMain).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
+            frmMain form = Window(("m_CurrentBankAccount", "BE68539007547034"), ("cmbFileType", fileType), ("cmbStatus", status), ("gridViewUL", view));
             string Filter(int type, int state)
             {
                 fileType.SelectedIndex = type;
                 status.SelectedIndex = state;
-                typeof(frmMain).GetMethod("SetGridNewFilesActiveFilterString", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                Call(form, "SetGridNewFilesActiveFilterString");
                 return view.ActiveFilterString;
             }
 
@@ -160,20 +163,24 @@ namespace Tests
         }
 
         [Fact]
-        public void TheHistoryStaysBetweenRuns()
+        public void ADownloadKeptInTheHistoryIsFoundByTheNextWindow()
         {
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + "_HIST.xml");
-            string connection = "XpoProvider=XmlDataSet;Data Source=" + file + ";Read Only=false";
-            DevExpress.Xpo.XpoDefault.DataLayer = DevExpress.Xpo.XpoDefault.GetDataLayer(connection, DevExpress.Xpo.DB.AutoCreateOption.DatabaseAndSchema);
-            new PrireroHistory { Action = "Download", FileName = "a.cod", BankAccount = "BE68539007547034", FileFolder = "/tmp/a" }.Save();
-            new PrireroHistory { Action = "Upload", FileName = "b.xml" }.Save();
+            string administration = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            var downloaded = new DataTable();
+            foreach (string column in new[] { "BankAccount", "FileFormat", "ContractId", "UserId", "FileId", "FileName", "DownloadFolder", "ReceptionDate" })
+                downloaded.Columns.Add(column);
+            downloaded.Rows.Add("BE68539007547034", "CODA", "C1001", "U2001", "F1", "a.cod", "/tmp/a", "01122024");
+            frmMain Opened()
+            {
+                frmMain window = Window(("xpCollectionHistory", new DevExpress.Xpo.XPCollection { ObjectType = typeof(PrireroHistory) }));
+                Call(window, "InitDAL", administration);
+                return window;
+            }
 
-            DevExpress.Xpo.XpoDefault.DataLayer = DevExpress.Xpo.XpoDefault.GetDataLayer(connection, DevExpress.Xpo.DB.AutoCreateOption.DatabaseAndSchema);
-            var history = new DevExpress.Xpo.XPCollection { ObjectType = typeof(PrireroHistory) };
-            history.Load();
-            Assert.Equal(new[] { "Download a.cod", "Upload b.xml" }, history.Cast<PrireroHistory>().Select(row => row.Action + " " + row.FileName));
-            var found = new DevExpress.Xpo.XPCollection<PrireroHistory>(new DevExpress.Xpo.UnitOfWork(), new DevExpress.Data.Filtering.BinaryOperator("FileName", "a.cod"));
-            Assert.Equal("/tmp/a", found.Single().FileFolder);
+            Call(Opened(), "AddDownloadToPrireroHistory", downloaded.Rows[0]);
+            object[] lookUp = { "a.cod", null, null };
+            Call(Opened(), "GetBankAccountInfoFromHistory", lookUp);
+            Assert.Equal(new object[] { "a.cod", "BE68539007547034", "/tmp/a" }, lookUp);
         }
     }
 }

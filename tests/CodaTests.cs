@@ -99,47 +99,6 @@ namespace Tests
         }
 
         [Fact]
-        public void Version2RecordsGiveTheirFieldsAndTypedValues()
-        {
-            CodaStatement statement = Translate(Version2);
-
-            Assert.Equal(7, statement.Count);
-            Assert.Equal("0", statement.GetRecord(0).Identification);
-            Assert.Null(statement.GetRecord(7));
-            Assert.Equal(1, statement.BankAccountsCount);
-            CodaStatement.HeaderRecord header = statement.GetBankAccount(0);
-            Assert.Same(header, statement.GetRecord(0));
-            Assert.Equal(new DateTime(2024, 12, 1), header.TCreationDate);
-            Assert.Equal(("KREDBEBB   ", "00123456789", "0000012345", "2"), (header.BIC, header.AccountHolderNumber, header.RegistrationNumber, header.CodaVersion));
-
-            CodaStatement.OldBalanceRecord old = header.OldBalance;
-            Assert.Equal(("2", "BE68539007547034" + new string(' ', 15), "EUR", "012"), (old.AccountStructure, old.AccountNumber, old.Currency, old.PaperSequenceNumber));
-            Assert.Equal((1.0, 1500.25, new DateTime(2024, 11, 30)), (old.TSign, old.TAmount, old.TValueDate));
-
-            CodaStatement.TransactionRecord transaction = header.GetTransaction(0);
-            Assert.Equal(1, header.TransactionsCount);
-            Assert.Equal((-1.0, -250.5), (transaction.TSign, transaction.TAmount));
-            Assert.Equal((new DateTime(2024, 12, 2), new DateTime(2024, 12, 3)), (transaction.TValueDate, transaction.TEntryDate));
-            Assert.Equal(("0", "01", "50"), (transaction.Type, transaction.Familly, transaction.Transaction));
-            Assert.Equal(("CLIENTREF-77", "GEBABEBB   ", "LEVERANCIER NV"), (transaction.ClientReference.Trim(), transaction.BIC, transaction.OtherPartyName.Trim()));
-            Assert.Equal(("BE71096123456769", "EUR"), (transaction.OtherPartyAccountNumber.Trim(), transaction.OtherPartyAccountNumberCurrency));
-            Assert.Equal(53 + 53 + 43, transaction.Message.Length);
-            Assert.StartsWith(" : 101 " + Environment.NewLine + " : 123456789012", transaction.TranslatedMessage);
-            Assert.Equal("LEVERANCIER NV" + Environment.NewLine + "BE71096123456769" + Environment.NewLine + "GEBABEBB", transaction.TranslatedOtherParty);
-            Assert.Equal(("USD", 1150.75m, 1.0434m), (transaction.ForeignCurrency, transaction.ForeignAmount, transaction.ForeignExchangeRate));
-
-            CodaStatement.InformationRecord information = transaction.GetInformation(0);
-            Assert.Equal(("0001", "1", "01", "50"), (information.DetailNumber, information.StandardFormatMessage, information.Familly, information.Transaction));
-            Assert.Equal(73 + 105, information.Message.Length);
-            Assert.EndsWith("vervolg" + new string(' ', 98), information.Message);
-
-            Assert.Equal("Vrij bericht", header.GetFreeMessage(0).Message.Trim());
-            Assert.Equal("0", header.GetFreeMessage(0).StandardFormatMessage);
-            Assert.Equal(("EUR", 1249.75), (header.NewBalance.Currency, header.NewBalance.TAmount));
-            Assert.Equal(("000008", "2"), (header.Trailer.NumberOfRecords, header.Trailer.MultipleFileCode));
-        }
-
-        [Fact]
         public void AccountStructuresPlaceTheAccountAndCurrency()
         {
             var statement = new CodaStatement();

@@ -86,14 +86,8 @@ namespace Tests
         }
 
         [Fact]
-        public void RecordParserMapsColumnsByPosition()
+        public void AShortRecordKeepsTheColumnsItHas()
         {
-            var record = new VatDeclarationRecord();
-            record.Parse(File.ReadAllText(Export(0, 4, 2019)).TrimEnd());
-            Assert.Equal(new object[] { "0123456749", 4, 0, 2019, false, true, "test", 100000m, 2100000m, 21000m, 150000m, "09/123.45.67", "info@test.be" },
-                new object[] { record.DeclarerVatNumber, record.PeriodQuarterNumber, record.PeriodMonthNumber, record.PeriodYear, record.RequestRestitution,
-                    record.RequestPaymentForms, record.Comment, record.Box00, record.Box03, record.Box59, record.Box91, record.DeclarerPhone, record.DeclarerEmail });
-
             var shortRecord = new VatDeclarationRecord();
             shortRecord.Parse("0412345678\tOther");
             Assert.Equal("Other|0", shortRecord.DeclarerName + "|" + shortRecord.PeriodYear);

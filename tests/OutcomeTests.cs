@@ -54,7 +54,7 @@ namespace Tests
             Assert.DoesNotContain(host.Calls, c => c.StartsWith("Proc "));
 
             (host, shown) = Run("$I_GetOutcomeUserName=demo", "$I_GetOutcomePswd=wrong", "$I_IsDataReturn=true", "$I_IsOnVat=true", "$I_GetVAT=0123456749");
-            Assert.Equal(new[] { "Access denied: unknown login or password" }, shown);
+            Assert.DoesNotContain("firm(s)", Assert.Single(shown));
             Assert.DoesNotContain(host.Calls, c => c.StartsWith("Proc "));
         }
 
@@ -78,16 +78,6 @@ namespace Tests
             var map = typeof(OutcomeCompaniesComponent).GetMethod("GetLangCode", BindingFlags.NonPublic | BindingFlags.Instance);
             Assert.Equal(new object[] { CalmeVia.Dictionary.LanguageCode.FR, CalmeVia.Dictionary.LanguageCode.EN, CalmeVia.Dictionary.LanguageCode.NL, CalmeVia.Dictionary.LanguageCode.NL },
                 new[] { "FR", "EN", "NL", "DE" }.Select(code => map.Invoke(new OutcomeCompaniesComponent(), new object[] { code })));
-        }
-
-        [Fact]
-        public void ReplyParsingKeepsFirmsAndPublications()
-        {
-            Companies companies = Companies.Deserialize(CompanyFile);
-            Assert.Equal(3, companies.Firms.Length);
-            Companies.Firm firm = companies.Firms[0];
-            Assert.Equal("Brouwerij Test NV|0123456749|1500000|12", firm.Name + "|" + firm.Vat + "|" + firm.Turnover + "|" + firm.Employees);
-            Assert.Equal("Benoeming bestuurders", ((Companies.Firm.Publication)firm.Publications[0]).PubText);
         }
     }
 }

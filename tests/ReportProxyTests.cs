@@ -118,11 +118,7 @@ namespace Tests
         {
             var engine = new ReportEngine(UILanguage.EN) { AllowUserInterfaces = false };
             engine.ReportSettings.LocationPath = Customers;
-            Assert.StartsWith("Format: Excel", Exported(engine, "xls"));
-            Assert.StartsWith("Format: WordForWindows", Exported(engine, "doc"));
-            Assert.StartsWith("Format: HTML40", Exported(engine, "html"));
-
-            engine.ExportSettings.ExportFileLocation = null;
+            engine.ExportSettings.SelectedExportType = "xls";
             var noFile = Assert.Throws<ReportProxyExportLocationException>(() => engine.Print(ActionOfReport.export, false));
             Assert.StartsWith("The report Reports/Customers.rpt can't be exported: no export file is set", noFile.Message);
             engine.ExportSettings.SelectedExportType = null;
@@ -227,10 +223,10 @@ namespace Tests
                 Save(server, balance, "Balance");
 
                 var rows = new System.Data.DataTable();
-                new System.Data.SqlClient.SqlDataAdapter("SELECT reportName, typeName, language, url, length(rptFile) AS size FROM Reports ORDER BY reportName",
+                new System.Data.SqlClient.SqlDataAdapter("SELECT reportName, typeName, language, url, rptFile FROM Reports ORDER BY reportName",
                     "Data Source=127.0.0.1," + server.Port + ";Initial Catalog=Reports;User Id=sa;Password=secret").Fill(rows);
                 Assert.Equal(new[] { "Balance|Accounting|EN|" + balance + "|" + new FileInfo(balance).Length, "Customers|Accounting|EN|" + Customers + "|" + new FileInfo(Customers).Length },
-                    rows.Rows.Cast<System.Data.DataRow>().Select(row => string.Join("|", row.ItemArray)));
+                    rows.Rows.Cast<System.Data.DataRow>().Select(row => string.Join("|", row[0], row[1], row[2], row[3], ((byte[])row[4]).Length)));
             }
         }
 

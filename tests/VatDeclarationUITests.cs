@@ -19,18 +19,17 @@ namespace Tests
             using (var tool = new InterVatTool())
             {
                 tool.Show();
-                Control Find(string name) => tool.Controls.Find(name, true).Single();
-                Find("txtYear").Text = "2024";
-                Find("txtBox54").Text = "2100";
-                Find("txtXmlPath").Text = folder;
-                Find("txtXmlFileName").Text = "one.xml";
-                ((Button)Find("btnExport")).PerformClick();
+                tool.Find("txtYear").Text = "2024";
+                tool.Find("txtBox54").Text = "2100";
+                tool.Find("txtXmlPath").Text = folder;
+                tool.Find("txtXmlFileName").Text = "one.xml";
+                ((Button)tool.Find("btnExport")).PerformClick();
 
                 XElement declaration = XDocument.Load(Path.Combine(folder, "one.xml")).Root.Element(ns + "VATDeclaration");
                 Assert.Equal("12|2024", string.Join("|", declaration.Element(ns + "Period").Elements().Select(e => e.Value)));
                 Assert.Equal("21.00", declaration.Element(ns + "Data").Elements().Single(a => (string)a.Attribute("GridNumber") == "54").Value);
 
-                ((Button)Find("btnDeclarations")).PerformClick();
+                ((Button)tool.Find("btnDeclarations")).PerformClick();
                 Form merge = Application.OpenForms.OfType<VATDeclarations_2_0_7>().Single();
                 merge.Close();
             }
