@@ -68,15 +68,13 @@ namespace DevExpress.XtraEditors.Controls
 
     public class InvalidValueExceptionEventArgs : EventArgs
     {
-        public InvalidValueExceptionEventArgs(string errorText, object value)
+        public InvalidValueExceptionEventArgs(string errorText)
         {
             ErrorText = errorText;
-            Value = value;
         }
 
         public string ErrorText { get; set; }
         public ExceptionMode ExceptionMode { get; set; } = ExceptionMode.DisplayError;
-        public object Value { get; }
     }
 
     public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);

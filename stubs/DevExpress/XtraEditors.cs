@@ -61,7 +61,7 @@ namespace DevExpress.XtraEditors
             string error = string.Empty;
             if (!Properties.Mask.Accepts(Text))
             {
-                var args = new InvalidValueExceptionEventArgs("Invalid value", Text);
+                var args = new InvalidValueExceptionEventArgs("Invalid value");
                 InvalidValue?.Invoke(this, args);
                 e.Cancel = true;
                 if (args.ExceptionMode == ExceptionMode.DisplayError)

@@ -448,7 +448,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var changing = new DevExpress.XtraEditors.Controls.ChangingEventArgs();
                 checkEdit.RaiseEditValueChanging(changing);
                 if (changing.Cancel)
+                {
+                    // Mono's grid would go on showing the refused tick, its edited value.
                     _grid.CancelEdit();
+                    ((IDataGridViewEditingCell)_grid[e.ColumnIndex, e.RowIndex]).EditingCellValueChanged = false;
+                    _grid.InvalidateCell(e.ColumnIndex, e.RowIndex);
+                }
                 else
                     _grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
