@@ -805,9 +805,9 @@ namespace Belcotax
 		private bool IsEmptyConsignment()
 		{
 			bool result = true;
-			foreach (Fiche28150Record fiche in this.txtBelcotax.Fiches)
+			foreach (Fiche28150Record fiche in this.fichesTotal)
 			{
-				if (this.UseFiche(this.txtBelcotax.Fiches, fiche))
+				if (this.UseFiche(this.fichesTotal, fiche))
 				{
 					result = false;
 				}
