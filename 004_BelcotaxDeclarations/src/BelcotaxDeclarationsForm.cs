@@ -271,10 +271,10 @@ namespace BelcotaxDeclarations
             XmlDocument doc = new XmlDocument();
             doc.Load(xmlfilename);
 
-            // The ID is registered in xmlDocuments before the row exists. Hashtable.Add throws on
-            // a duplicate key, so IDs must stay unique.
+            // The ID is registered in xmlDocuments before the row exists. The indexer replaces any
+            // entry left by an earlier load that failed before its row was added.
             int sendingID = this.GetNextSendingID();
-            this.xmlDocuments.Add(sendingID, doc);
+            this.xmlDocuments[sendingID] = doc;
 
             DataRow newRow = this.dtSending.NewRow();
             newRow["SendingID"] = sendingID;
@@ -538,14 +538,14 @@ namespace BelcotaxDeclarations
             companyNumberNumber = companyNumberNumber.Replace(".", string.Empty);
             companyNumberNumber = companyNumberNumber.Replace("_", string.Empty);
 
-            // Only the seven digits at index 1 to 7 are checked; the first digit takes no part.
-            // Example: "0123456749" gives partOne 1234567, 1234567 % 97 = 48, and 97 − 48 = 49,
+            // The eight digits at index 0 to 7 are checked.
+            // Example: "0123456749" gives partOne 01234567, 01234567 % 97 = 48, and 97 − 48 = 49,
             // which matches the last two digits. Non-digit characters left after stripping make
             // int.Parse throw FormatException.
             if (companyNumberNumber.Length == 10)
             {
-                // Last 2 digits are control digits for first 7 digits.
-                int partOne = int.Parse(companyNumberNumber.Substring(1, 7));
+                // Last 2 digits are control digits for first 8 digits.
+                int partOne = int.Parse(companyNumberNumber.Substring(0, 8));
                 int partTwo = int.Parse(companyNumberNumber.Substring(8, 2));
                 int test = 97 - (partOne % 97);
                 if (test == partTwo)
@@ -1031,8 +1031,20 @@ namespace BelcotaxDeclarations
                     foreach (string xmlFile in fileDialog.FileNames)
                     {
                         // Files are added one by one with no duplicate check, so picking the same
-                        // file twice lists it twice under different SendingIDs.
-                        this.FillTable(xmlFile);
+                        // file twice lists it twice under different SendingIDs. A file that fails
+                        // to load is reported, and the remaining files are still loaded.
+                        try
+                        {
+                            this.FillTable(xmlFile);
+                        }
+                        catch (NullReferenceException ex)
+                        {
+                            MessageBox.Show(xmlFile + System.Environment.NewLine + ex.Message, BelcotaxDeclarations.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                        catch (XmlException ex)
+                        {
+                            MessageBox.Show(xmlFile + System.Environment.NewLine + ex.Message, BelcotaxDeclarations.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                     }
                     // Columns are fitted once after all selected files are loaded, not once per
                     // file.
