@@ -325,10 +325,13 @@ namespace PAVIES
                 File.Delete(objFileInfo.Directory.FullName + @"\PAVies.del");
                 // The output path replaces every ".txt" case-sensitively. For example,
                 // "C:\data\vat.txt" becomes "C:\data\vat_Result.txt".
-                blnRes = CheckAutoNbrs(My.MyProject.Application.CommandLineArgs[1], Strings.Replace(My.MyProject.Application.CommandLineArgs[1], ".txt", "_Result.txt", 1, -1, CompareMethod.Binary));
+                string strOutputTXT = Strings.Replace(My.MyProject.Application.CommandLineArgs[1], ".txt", "_Result.txt", 1, -1, CompareMethod.Binary);
+                if (strOutputTXT == My.MyProject.Application.CommandLineArgs[1])
+                    strOutputTXT = My.MyProject.Application.CommandLineArgs[1] + "_Result.txt";
+                blnRes = CheckAutoNbrs(My.MyProject.Application.CommandLineArgs[1], strOutputTXT);
                 if (!blnRes)
                 {
-                    File.Delete(Strings.Replace(My.MyProject.Application.CommandLineArgs[1], ".txt", "_Result.txt", 1, -1, CompareMethod.Binary));
+                    File.Delete(strOutputTXT);
                     // PAVies.del marks a cancelled run, and the partial result file is removed.
                     // PAVies.chk marks a completed run.
                     File.Create(objFileInfo.Directory.FullName + @"\PAVies.del");
@@ -497,7 +500,7 @@ namespace PAVIES
                 string[] strSplitter = strVATNbr.Split('|');
                 // Each line is expected as "clientcode|vatnumber", and only the first two parts
                 // are used. Dots are removed before the number is shown and checked.
-                string strVATNbrStripped = strSplitter[1].Replace(".", "");
+                string strVATNbrStripped = strSplitter.Length > 1 ? strSplitter[1].Replace(".", "") : "";
 
                 // #####################
                 // REFRESH FORM
@@ -661,8 +664,11 @@ namespace PAVIES
                         // The postal code is the second line up to its first space, minus its
                         // first two characters. For example, "XX1234 Town" gives "1234" and town
                         // "Town".
-                        strCountry = lat[1].Substring(0, lat[1].IndexOf(" ")).Substring(2);
-                        strPostalTown = lat[1].Substring(lat[1].IndexOf(" ") + 1);
+                        if (lat.Length > 1 && lat[1].IndexOf(" ") >= 2)
+                        {
+                            strCountry = lat[1].Substring(0, lat[1].IndexOf(" ")).Substring(2);
+                            strPostalTown = lat[1].Substring(lat[1].IndexOf(" ") + 1);
+                        }
                         break;
                     case "BE":
                         myStruct.Name = strName;
@@ -671,8 +677,11 @@ namespace PAVIES
                         strAddressStrip = lbe[0];
                         // The postal code is the second line up to its first space, and the town
                         // is everything after that space.
-                        strCountry = lbe[1].Substring(0, lbe[1].IndexOf(" "));
-                        strPostalTown = lbe[1].Substring(lbe[1].IndexOf(" ") + 1);
+                        if (lbe.Length > 1 && lbe[1].IndexOf(" ") >= 0)
+                        {
+                            strCountry = lbe[1].Substring(0, lbe[1].IndexOf(" "));
+                            strPostalTown = lbe[1].Substring(lbe[1].IndexOf(" ") + 1);
+                        }
                         break;
                     case "BG":
                         myStruct.Name = strName;
@@ -686,8 +695,11 @@ namespace PAVIES
                         string[] sList = Strings.Split(strAdress, "\n");
 
                         strAddressStrip = sList[0];
-                        strCountry = sList[1].Substring(0, sList[1].IndexOf(" "));
-                        strPostalTown = sList[1].Substring(sList[1].IndexOf(" ") + 1);
+                        if (sList.Length > 1 && sList[1].IndexOf(" ") >= 0)
+                        {
+                            strCountry = sList[1].Substring(0, sList[1].IndexOf(" "));
+                            strPostalTown = sList[1].Substring(sList[1].IndexOf(" ") + 1);
+                        }
                         break;
                     case "CZ":
                         myStruct.Name = strName;
@@ -748,8 +760,11 @@ namespace PAVIES
                         strAddressStrip = Li[0];
                         // Like AT but dropping four leading characters. The town has ", FINLAND"
                         // removed.
-                        strCountry = Li[1].Substring(0, Li[1].IndexOf(" ")).Substring(4);
-                        strPostalTown = Li[1].Substring(Li[1].IndexOf(" ") + 1).Replace(", FINLAND", "");
+                        if (Li.Length > 1 && Li[1].IndexOf(" ") >= 4)
+                        {
+                            strCountry = Li[1].Substring(0, Li[1].IndexOf(" ")).Substring(4);
+                            strPostalTown = Li[1].Substring(Li[1].IndexOf(" ") + 1).Replace(", FINLAND", "");
+                        }
                         break;
                     case "FR":
                         break;
@@ -759,9 +774,12 @@ namespace PAVIES
 
                         string[] lgb = Strings.Split(strAdress, "\n");
 
-                        strAddressStrip = lgb[0] + " " + lgb[1] + " " + lgb[2];
-                        strPostalTown = lgb[3];
-                        strCountry = lgb[5];
+                        if (lgb.Length > 5)
+                        {
+                            strAddressStrip = lgb[0] + " " + lgb[1] + " " + lgb[2];
+                            strPostalTown = lgb[3];
+                            strCountry = lgb[5];
+                        }
                         break;
                     case "HU":
                         myStruct.Name = strName;
@@ -791,16 +809,22 @@ namespace PAVIES
                         // Latvia
                         var llv = Strings.Split(strAdress, ",");
                         strAddressStrip = llv[0];
-                        strPostalTown = llv[1];
-                        strCountry = llv[2].Substring(4);
+                        if (llv.Length > 2 && llv[2].Length >= 4)
+                        {
+                            strPostalTown = llv[1];
+                            strCountry = llv[2].Substring(4);
+                        }
                         break;
                     case "MT":
                         myStruct.Name = strName;
                         // Malta
                         string[] sTemp = Strings.Split(strAdress,"\n");
-                        strAddressStrip = sTemp[0] + " " + sTemp[1] + " " + sTemp[2];
-                        strCountry = sTemp[3];
-                        strPostalTown = sTemp[4];
+                        if (sTemp.Length > 4)
+                        {
+                            strAddressStrip = sTemp[0] + " " + sTemp[1] + " " + sTemp[2];
+                            strCountry = sTemp[3];
+                            strPostalTown = sTemp[4];
+                        }
                         break;
 
                     case "NL":
@@ -816,7 +840,8 @@ namespace PAVIES
                         strAddressStrip = lp[0];
                         // Only PT fills Street2, from the second line. The last line must start
                         // with "dddd-ddd", for example "1234-567 Town".
-                        strStreet2 = lp[1];
+                        if (lp.Length > 1)
+                            strStreet2 = lp[1];
                         if (Regex.IsMatch(lp[System.Convert.ToInt32(Information.UBound(lp, 1))], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$"))
                         {
                             strCountry = Regex.Replace(lp[System.Convert.ToInt32(Information.UBound(lp, 1))], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$", "${1}");
