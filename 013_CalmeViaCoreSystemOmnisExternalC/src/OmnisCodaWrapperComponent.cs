@@ -150,10 +150,10 @@ namespace CalmeVia.CoreSystem.OmnisExternalComponents.OmnisCodaWrapper
             m_objOmnisOutgoing.CallOmnisStrProc("$I_SetBankAccount(" + ToOmnisStringExpression(finStatement.BankAccount) + ")");
             m_objOmnisOutgoing.CallOmnisStrProc("$I_SetBankAccountExtention(" + ToOmnisStringExpression(finStatement.BankAccountExtention) + ")");
             m_objOmnisOutgoing.CallOmnisStrProc("$I_SetCurrency(" + ToOmnisStringExpression(finStatement.Currency) + ")");
-            // Dates are always sent as dd/MM/yyyy. Because no culture is given, "/" follows the
-            // current culture's date separator.
-            m_objOmnisDiagnostics.Trace("I_SetCreationDate date being passed: " + finStatement.CreationDate.ToString("dd/MM/yyyy"), finStatement.BankAccount);
-            m_objOmnisOutgoing.CallOmnisStrProc("$I_SetCreationDate(\"" + finStatement.CreationDate.ToString("dd/MM/yyyy") + "\")");
+            // Dates are always sent as dd/MM/yyyy. The invariant culture keeps "/" as the
+            // date separator.
+            m_objOmnisDiagnostics.Trace("I_SetCreationDate date being passed: " + finStatement.CreationDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture), finStatement.BankAccount);
+            m_objOmnisOutgoing.CallOmnisStrProc("$I_SetCreationDate(\"" + finStatement.CreationDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "\")");
             m_objOmnisOutgoing.CallOmnisStrProc("$I_SetNumber(\"" + finStatement.Number.ToString() + "\")");
             m_objOmnisDiagnostics.Trace(finStatement.BankAccount, "Generated Add Bank Statement function");
 
@@ -191,7 +191,7 @@ namespace CalmeVia.CoreSystem.OmnisExternalComponents.OmnisCodaWrapper
             m_objOmnisOutgoing.CallOmnisStrProc("$I_SetTIsMessageOGM(\"" + Convert.ToInt16(finTransaction.IsMessageOGM).ToString() + "\")");
             m_objOmnisOutgoing.CallOmnisStrProc("$I_SetTMessage(" + ToOmnisStringExpression(strMessage) + ")");
             m_objOmnisOutgoing.CallOmnisStrProc("$I_SetTReference(" + ToOmnisStringExpression(finTransaction.Reference) + ")");
-            m_objOmnisOutgoing.CallOmnisStrProc("$I_SetTValutaDate(\"" + finTransaction.ValutaDate.ToString("dd/MM/yyyy") + "\")");
+            m_objOmnisOutgoing.CallOmnisStrProc("$I_SetTValutaDate(\"" + finTransaction.ValutaDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "\")");
             m_objOmnisOutgoing.CallOmnisStrProc("$I_SetTOtherPartyName(" + ToOmnisStringExpression(finTransaction.OtherPartyName) + ")");
             m_objOmnisDiagnostics.Trace(bankStatementID.ToString(), "Generated Add Bank Transaction statement");
 
