@@ -617,8 +617,8 @@ namespace InterVat
 
 		/// <summary>
 		/// Expects the display form "BE 0123.456.749". Removing dots and mask underscores leaves 13
-		/// characters. Characters 4–10 ("1234567") are the base and 11–12 ("49") the check digits:
-		/// 1234567 % 97 = 48 and 97 − 48 = 49, so it is valid. Non-digits at those positions make
+		/// characters. Characters 3–10 ("01234567") are the base and 11–12 ("49") the check digits:
+		/// 01234567 % 97 = 48 and 97 − 48 = 49, so it is valid. Non-digits at those positions make
 		/// Int32.Parse throw.
 		/// </summary>
 		public bool ValidVatNumber(string vatNumber)
@@ -628,10 +628,10 @@ namespace InterVat
 			vatNumber = vatNumber.Replace(".", string.Empty);
 			vatNumber = vatNumber.Replace("_", string.Empty);
 
-			// check if last 2 digits are control-digits of the first 7 digits
+			// check if last 2 digits are control-digits of the first 8 digits
 			if (vatNumber.Length == 13)
 			{
-				int n = Int32.Parse(vatNumber.Substring(4, 7));
+				int n = Int32.Parse(vatNumber.Substring(3, 8));
 				int cd = Int32.Parse(vatNumber.Substring(11, 2));
 				if (97 - (n % 97) == cd)
 					result = true;
@@ -645,7 +645,7 @@ namespace InterVat
 
 		/// <summary>
 		/// Gathers every failure into one message instead of stopping at the first. The VAT number
-		/// is not checked here, so an empty one passes.
+		/// must contain digits; its check digits are validated by the field itself.
 		/// </summary>
 		private bool ValidateOK(out string errorMessages)
 		{
@@ -653,6 +653,11 @@ namespace InterVat
 			errorMessages = string.Empty;
 
 			// declarer data cannot be empty
+			if (Regex.Replace(this.txtVatNr.Text, "[^0-9]", string.Empty).Length == 0)
+			{
+				errorMessages = errorMessages + " ● " + Resources.WrongVATNumber + Environment.NewLine;
+				validatesOK = false;
+			}
 			if (this.txtName.Text.Length == 0)
 			{
 				errorMessages = errorMessages + " ● " + Resources.NotEnteredName + Environment.NewLine;
@@ -767,7 +772,20 @@ namespace InterVat
 			dlg.Filter = "xml files (*.xml)|*.xml";
 			if(dlg.ShowDialog() == DialogResult.OK)
 				foreach (string filename in dlg.FileNames)
-					FillTable(filename);
+				{
+					try
+					{
+						FillTable(filename);
+					}
+					catch (NullReferenceException ex)
+					{
+						MessageBox.Show(filename + Environment.NewLine + ex.Message, Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					}
+					catch (XmlException ex)
+					{
+						MessageBox.Show(filename + Environment.NewLine + ex.Message, Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					}
+				}
 		}
 
 		private void btnCheckAll_Click(object sender, EventArgs e)
