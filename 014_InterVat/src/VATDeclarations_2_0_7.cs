@@ -319,9 +319,9 @@ namespace InterVat
             if (vatNumber.Length == 13)
             {
                 // Extract the VAT number an its control number
-                int vatnumber = Int32.Parse(vatNumber.Substring(4, 7));
+                int vatnumber = Int32.Parse(vatNumber.Substring(3, 8));
                 int controlnumber = Int32.Parse(vatNumber.Substring(11, 2));
-                // Control number = 97 - (base mod 97), e.g. base 1234567: 1234567 mod 97 = 48, so
+                // Control number = 97 - (base mod 97), e.g. base 01234567: 01234567 mod 97 = 48, so
                 // 97 - 48 = 49, so "BE 0123.456.749" passes. A base divisible by 97 needs control
                 // number 97.
                 if ((97 - (vatnumber % 97)) == controlnumber)
@@ -346,6 +346,11 @@ namespace InterVat
             errorMessages = string.Empty;
             
             // Check if the required values are NOT EMPTY
+            if (Regex.Replace(txtVatNr.Text, "[^0-9]", string.Empty).Length == 0)
+            {
+                errorMessages += " ● " + InterVat.Properties.Resources.WrongVATNumber + Environment.NewLine;
+                OK = false;
+            }
             if (txtName.Text.Length == 0)
             {
                 errorMessages += " ● " + InterVat.Properties.Resources.NotEnteredName + Environment.NewLine;
@@ -556,8 +561,8 @@ namespace InterVat
             OpenFileDialog browseXMLDialog = new OpenFileDialog();
 
             browseXMLDialog.InitialDirectory = _xmlPath;
-            // Each chosen file adds one row. A file that fails to load or lacks a period throws
-            // out of FillTable, and rows added before it stay.
+            // Each chosen file adds one row. A file that fails to load or lacks a period is
+            // reported, and the remaining files are still loaded.
             browseXMLDialog.Multiselect = true;
             browseXMLDialog.RestoreDirectory = true;
             browseXMLDialog.Filter = "xml files (*.xml)|*.xml";
@@ -567,7 +572,18 @@ namespace InterVat
                 // Open all the selected data files
                 foreach (string filename in XMLfiles)
                 {
-                    FillTable(filename);
+                    try
+                    {
+                        FillTable(filename);
+                    }
+                    catch (NullReferenceException ex)
+                    {
+                        MessageBox.Show(filename + Environment.NewLine + ex.Message, InterVat.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    catch (XmlException ex)
+                    {
+                        MessageBox.Show(filename + Environment.NewLine + ex.Message, InterVat.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
         }
