@@ -48,7 +48,7 @@ namespace InterVat
                 if (result && deleteTxtFile)
                 {
                     // The source is deleted only after a true result from the overload below,
-                    // which also returns true when the save was cancelled.
+                    // which returns false when the save was cancelled.
                     File.Delete(txtFileName);
                 }
             }
@@ -127,9 +127,12 @@ namespace InterVat
                 // Close is skipped if Save throws, which leaves the file handle open.
                 fileStream.Close();
             }
+            else
+            {
+                return false;
+            }
 
-            // This returns true even when the save dialog is cancelled and nothing is written. The
-            // caller may then delete the source text file, so the data exists nowhere on disk.
+            // This returns true only when the XML file was written.
             return true;
         }
 
