@@ -143,11 +143,11 @@ namespace InterVat
 			string currentDirectory = Environment.CurrentDirectory;
 
 			// An empty file name means the user picks the destination. Cancelling that dialog
-			// writes nothing, yet the method still returns true.
+			// writes nothing, and the method returns false.
 			if (xmlFileName.Length == 0)
 			{
 				SaveFileDialog SaveFile = new SaveFileDialog();
-				SaveFile.InitialDirectory = Path.GetDirectoryName (xmlFileName);
+				SaveFile.InitialDirectory = currentDirectory;
 				SaveFile.RestoreDirectory = true;
 				SaveFile.Filter = "xml files (*.xml)|*.xml";
 				SaveFile.FileName = Path.GetFileName (xmlFileName);
@@ -160,6 +160,10 @@ namespace InterVat
 					_doc.Save (writer);
 					writer.Close();
 				}
+				else
+				{
+					return false;
+				}
 			}
 			else
 			{
@@ -168,8 +172,7 @@ namespace InterVat
 				writer.Close();
 			}
 
-			// True is returned whenever the dialog step was not cancelled, whether or not a file
-			// was written.
+			// True is returned once the XML file has been written.
 			return true;
 		}
 
