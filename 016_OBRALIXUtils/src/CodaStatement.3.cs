@@ -308,8 +308,8 @@ namespace OBRALIX.Utils
             TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str480 + " : " + strMessage.Substring(20, 16) + Environment.NewLine;
             TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str481 + " : " + strMessage.Substring(26, 16) + Environment.NewLine;
             TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str482 + " : " + UnformattedValue(strMessage.Substring(32, 6), CodaStatement.StatementTypes.Rate) + Environment.NewLine;
-            // The four characters at offset 42 are formatted as Hour.
-            TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str483 + " : " + UnformattedValue(strMessage.Substring(42, 4), CodaStatement.StatementTypes.Hour) + Environment.NewLine;
+            // The four characters at offset 38 are formatted as Hour.
+            TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str483 + " : " + UnformattedValue(strMessage.Substring(38, 4), CodaStatement.StatementTypes.Hour) + Environment.NewLine;
             // The six characters at offset 42 are formatted as Date.
             TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str484 + " : " + UnformattedValue(strMessage.Substring(42, 6), CodaStatement.StatementTypes.Date) + Environment.NewLine;
             TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str485 + " : " + strMessage.Substring(48, 6) + Environment.NewLine;
