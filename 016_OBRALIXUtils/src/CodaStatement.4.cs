@@ -217,10 +217,9 @@ namespace OBRALIX.Utils
                     }
                     strTranslatedMessage += Environment.NewLine;
                     object strMsg21 = strTranslatedMessage;
-                    // The Amount2_3 value at offsets 106-110 is followed directly by the raw text
-                    // at offsets 99-103, with no separator. This is the last field read, so a
-                    // version 2 record needs at least 111 characters.
-                    strTranslatedMessage = strMsg21 + Strings.Str740 + " : " + UnformattedValue(strMessage.Substring(106, 5), StatementTypes.Amount2_3) + strMessage.Substring(99, 5) + Environment.NewLine;
+                    // The Amount2_3 value at offsets 106-110 ends the line. This is the last field
+                    // read, so a version 2 record needs at least 111 characters.
+                    strTranslatedMessage = strMsg21 + Strings.Str740 + " : " + UnformattedValue(strMessage.Substring(106, 5), StatementTypes.Amount2_3) + Environment.NewLine;
                     break;
                     #endregion
             }
