@@ -48,10 +48,10 @@ namespace OBRALIX.Utils
 						+ Environment.NewLine;
 					strOutput = strOutput + Resources.Strings.Str535 + " : " + UnformattedValue(
 						strMessage.Substring(32, 6), StatementTypes.Date) + Environment.NewLine;
-					// In version 1 this four-character field is formatted as a Date, while version
-					// 2 formats the same slice as an Hour.
+					// Version 1 formats this four-character field as an Hour, as version 2 does
+					// with the same slice.
 					strOutput = strOutput + Resources.Strings.Str536 + " : " + UnformattedValue(
-						strMessage.Substring(38, 4), StatementTypes.Date) + Environment.NewLine;
+						strMessage.Substring(38, 4), StatementTypes.Hour) + Environment.NewLine;
 					strOutput = strOutput + Resources.Strings.Str537 + " : " + UnformattedValue(
 						strMessage.Substring(42, 6), StatementTypes.Date) + Environment.NewLine;
 					// Version 1 reads six characters at 48 and then resumes at 55, so position 54
