@@ -385,11 +385,11 @@ namespace OBRALIX.Utils
                     strTranslatedTransaction = TermOperationFamilly_00(strTransaction, strCodaVersion);
                     break;
                 case "01":
-                    strTranslatedFamily = OBRALIX.Resources.Strings.Str59;
+                    strTranslatedFamily = OBRALIX.Resources.Strings.Str69;
                     strTranslatedTransaction = TermOperationFamilly_01(strTransaction, strCodaVersion);
                     break;
                 case "03":
-                    strTranslatedFamily = OBRALIX.Resources.Strings.Str60;
+                    strTranslatedFamily = OBRALIX.Resources.Strings.Str90;
                     strTranslatedTransaction = TermOperationFamilly_03(strTransaction, strCodaVersion);
                     break;
                 case "04":

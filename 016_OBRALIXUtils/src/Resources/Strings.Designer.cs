@@ -47,6 +47,7 @@ namespace OBRALIX.Resources {
         internal static string Str66 { get { return ResourceManager.GetString("Str66", resourceCulture); } }
         internal static string Str67 { get { return ResourceManager.GetString("Str67", resourceCulture); } }
         internal static string Str68 { get { return ResourceManager.GetString("Str68", resourceCulture); } }
+        internal static string Str69 { get { return ResourceManager.GetString("Str69", resourceCulture); } }
         internal static string Str70 { get { return ResourceManager.GetString("Str70", resourceCulture); } }
         internal static string Str71 { get { return ResourceManager.GetString("Str71", resourceCulture); } }
         internal static string Str72 { get { return ResourceManager.GetString("Str72", resourceCulture); } }
@@ -67,6 +68,7 @@ namespace OBRALIX.Resources {
         internal static string Str87 { get { return ResourceManager.GetString("Str87", resourceCulture); } }
         internal static string Str88 { get { return ResourceManager.GetString("Str88", resourceCulture); } }
         internal static string Str89 { get { return ResourceManager.GetString("Str89", resourceCulture); } }
+        internal static string Str90 { get { return ResourceManager.GetString("Str90", resourceCulture); } }
         internal static string Str91 { get { return ResourceManager.GetString("Str91", resourceCulture); } }
         internal static string Str92 { get { return ResourceManager.GetString("Str92", resourceCulture); } }
         internal static string Str93 { get { return ResourceManager.GetString("Str93", resourceCulture); } }
