@@ -258,10 +258,10 @@ namespace OBRALIX.Utils
                     strDetail = strDetail + OBRALIX.Resources.Strings.Str418 + " : " + UnformattedValue(strMessage.Substring(33, 12), CodaStatement.StatementTypes.Rate) + System.Environment.NewLine;
                     strDetail = strDetail + OBRALIX.Resources.Strings.Str419 + " : " + strMessage.Substring(45, 3) + System.Environment.NewLine;
                     strDetail = strDetail + OBRALIX.Resources.Strings.Str420 + " : " + strMessage.Substring(48, 3) + System.Environment.NewLine;
-                    // In version 1 this three-character field spans offsets 60 to 62, and the
-                    // amount on the next line also begins at 62, so they share one character.
-                    // Version 2 instead reads two characters here.
-                    strDetail = strDetail + OBRALIX.Resources.Strings.Str421 + " : " + strMessage.Substring(60, 3) + System.Environment.NewLine;
+                    // In version 1 this two-character field spans offsets 60 to 61, and the
+                    // amount on the next line begins at 62.
+                    // Version 2 also reads two characters here.
+                    strDetail = strDetail + OBRALIX.Resources.Strings.Str421 + " : " + strMessage.Substring(60, 2) + System.Environment.NewLine;
                     strDetail = strDetail + OBRALIX.Resources.Strings.Str422 + " : " + UnformattedValue(strMessage.Substring(62, 15), CodaStatement.StatementTypes.Amount12_3) + System.Environment.NewLine;
                     break;
 
