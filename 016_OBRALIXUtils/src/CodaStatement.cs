@@ -428,13 +428,13 @@ namespace OBRALIX.Utils
                                 break;
                             case "2":
                                 transactionRecordPart3.OtherPartyAccountNumberAll = pRecord.Substring(10, 37);
-                                // Substring(22, 1) is always one character long, so comparing it
-                                // to String.Empty is never true. Version-2 lines therefore always
-                                // take the 34-character branch below.
-                                if (CheckFunc.IsNumeric(pRecord.Substring(10, 2)) && pRecord.Substring(22, 1) == String.Empty)
+                                // A 12-digit domestic account is followed by a blank at position
+                                // 22 and its currency; other lines take the 34-character branch
+                                // below.
+                                if (CheckFunc.IsNumeric(pRecord.Substring(10, 2)) && pRecord.Substring(22, 1).Trim() == String.Empty)
                                 {
                                     transactionRecordPart3.OtherPartyAccountNumber = pRecord.Substring(10, 12);
-                                    transactionRecordPart3.OtherPartyAccountNumberCurrency = pRecord.Substring(22, 3);
+                                    transactionRecordPart3.OtherPartyAccountNumberCurrency = pRecord.Substring(23, 3);
                                 }
                                 else
                                 {
@@ -732,9 +732,9 @@ namespace OBRALIX.Utils
 					{
 						String p1 = strValue.Substring(0, 8);				
 						String p2 = strValue.Substring(8, 4);				
-						// A hard-coded comma is used here, unlike in Amount12_3, so the result
-						// depends on the current culture treating ',' as the decimal separator.
-						returnValue = Convert.ToDouble(p1 + "," + p2);
+						// Eight integer and four decimal digits, joined with the current culture
+						// decimal separator.
+						returnValue = Convert.ToDouble(p1 + NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + p2);
 					}
 					break;
 				case StatementTypes.Amount3_2 :
@@ -742,7 +742,7 @@ namespace OBRALIX.Utils
 					{
 						String p1 = strValue.Substring(0, 3);				
 						String p2 = strValue.Substring(3, 2);				
-						returnValue = Convert.ToDouble(p1 + "," + p2);
+						returnValue = Convert.ToDouble(p1 + NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + p2);
 					}
 					break;
 				case StatementTypes.Amount2_3 :
@@ -750,7 +750,7 @@ namespace OBRALIX.Utils
 					{
 						String p1 = strValue.Substring(0, 2);				
 						String p2 = strValue.Substring(2, 3);				
-						returnValue = Convert.ToDouble(p1 + "," + p2);
+						returnValue = Convert.ToDouble(p1 + NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + p2);
 					}
 					break;
 				case StatementTypes.Rate :
@@ -758,7 +758,7 @@ namespace OBRALIX.Utils
 					{
 						String p1 = strValue.Substring(0, 4);				
 						String p2 = strValue.Substring(4, 8);				
-						returnValue = Convert.ToDouble(p1+ "," + p2);
+						returnValue = Convert.ToDouble(p1+ NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + p2);
 					}
 					break;
 				case StatementTypes.Sign :
