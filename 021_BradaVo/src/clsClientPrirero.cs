@@ -42,7 +42,7 @@ namespace BradaVo
             {
                 RegistryKey objRegistry = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Prirero\\IOS");
 
-                string[] regEntries = objRegistry.GetValueNames();
+                string[] regEntries = objRegistry != null ? objRegistry.GetValueNames() : new string[0];
                 foreach (string strKey in regEntries)
                 {
                     if (strKey == "InstallRoot")
@@ -53,9 +53,8 @@ namespace BradaVo
                 }
 
                 // If no InstallRoot value is found under the native key, the 32-bit registry view
-                // is searched next. If the first key is missing, OpenSubKey returns null and
-                // GetValueNames throws, so control jumps to the catch and this fallback never
-                // runs.
+                // is searched next. If the first key is missing, it is treated as having no
+                // values, so this fallback still runs.
                 if (strValue == "")
                 {
                     //  64Bit seulement
@@ -102,9 +101,6 @@ namespace BradaVo
             string strErr = "";
             string strValue = "";
 
-            long nMinimumNeeded = 0;
-            long nGreater = 0;
-
             bool lReturn = false;
 
             if (CISClientIsInstalled(out strErr, ref strValue))
@@ -140,16 +136,21 @@ namespace BradaVo
                     FileVersionInfo verNiveauSup;
                     FileVersionInfo verAppCourant;
 
-                    verNiveauSup = FileVersionInfo.GetVersionInfo(m_strCISAssemblyValue);
-                    verAppCourant = FileVersionInfo.GetVersionInfo(Application.StartupPath + "\\CIS_Module.dll");
-                    long.TryParse((verNiveauSup.FileMajorPart).ToString() + verNiveauSup.FileMinorPart.ToString() + verNiveauSup.FileBuildPart.ToString() + verNiveauSup.FilePrivatePart.ToString(), out nMinimumNeeded);
+                    try
+                    {
+                        verNiveauSup = FileVersionInfo.GetVersionInfo(m_strCISAssemblyValue);
+                        verAppCourant = FileVersionInfo.GetVersionInfo(Application.StartupPath + "\\CIS_Module.dll");
+                    }
+                    catch (FileNotFoundException)
+                    {
+                        System.Windows.Forms.MessageBox.Show(RscPrireroGo.MsgCannotCopyLatestModuleDLL, "BradaVo", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return false;
+                    }
 
-                    long.TryParse((verAppCourant.FileMajorPart).ToString() + verAppCourant.FileMinorPart.ToString() + verAppCourant.FileBuildPart.ToString() + verAppCourant.FilePrivatePart.ToString(), out nGreater);
-
-                    // The copy happens only when the installed module's joined number is strictly
-                    // greater. If TryParse fails, its value stays 0, so a module whose version
-                    // cannot be parsed never triggers a replacement.
-                    if (nMinimumNeeded > nGreater)
+                    // The copy happens only when the installed module's version is strictly
+                    // greater, compared part by part.
+                    if (new Version(verNiveauSup.FileMajorPart, verNiveauSup.FileMinorPart, verNiveauSup.FileBuildPart, verNiveauSup.FilePrivatePart) >
+                        new Version(verAppCourant.FileMajorPart, verAppCourant.FileMinorPart, verAppCourant.FileBuildPart, verAppCourant.FilePrivatePart))
                     {
                         try
                         {
