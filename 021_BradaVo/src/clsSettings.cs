@@ -99,16 +99,18 @@ namespace BradaVo
 		/// </summary>
 		public void SetSetting(string pXPath, string pInnerText)
 		{
-			// When the file is missing, nothing is saved; a node that is absent throws here,
-			// unlike GetSetting.
+			// When the file or the node is missing, nothing is saved.
 			XmlDocument xmldoc = GetSettingsXmlDocument();
 			if (xmldoc != null)
 			{
 				// Select the node storing a specified setting
 				XmlNode s = (XmlNode)xmldoc.SelectSingleNode(pXPath);
 				// Update setting node to new value
-				s.InnerText = pInnerText;
-				xmldoc.Save(GetSettingsLocation());
+				if (s != null)
+				{
+					s.InnerText = pInnerText;
+					xmldoc.Save(GetSettingsLocation());
+				}
 			}
 		}
 
