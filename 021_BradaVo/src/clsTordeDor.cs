@@ -59,15 +59,17 @@ namespace BradaVo {
         }
 
         /// <summary>
-        /// Throws when the XPath matches no node; the change is written back to disk at once.
+        /// Saves nothing when the XPath matches no node; the change is written back to disk at once.
         /// </summary>
         public void SetSetting(string pXPath, string pInnerText) {
             XmlDocument xmlconfig = GetBankingXmlDocument();
 
             if (xmlconfig != null) {
                 XmlNode xmlSetting = xmlconfig.SelectSingleNode(pXPath);
-                xmlSetting.InnerText = pInnerText;
-                xmlconfig.Save(GetBankingXMLLocation());
+                if (xmlSetting != null) {
+                    xmlSetting.InnerText = pInnerText;
+                    xmlconfig.Save(GetBankingXMLLocation());
+                }
             }
         }
 
@@ -189,8 +191,9 @@ namespace BradaVo {
             strBankType = "DIV";
             bool blnReturn = false;
 
+            XmlTextReader xmlReader = null;
             try {
-                XmlTextReader xmlReader = new XmlTextReader(strBankFileName);
+                xmlReader = new XmlTextReader(strBankFileName);
                 xmlReader.XmlResolver = null;
                 while (xmlReader.Read()) {
                     if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "Document") {
@@ -214,6 +217,10 @@ namespace BradaVo {
                 }
             } catch (Exception) {
                 blnReturn = false;
+            } finally {
+                if (xmlReader != null) {
+                    xmlReader.Close();
+                }
             }
             return blnReturn;
         }
