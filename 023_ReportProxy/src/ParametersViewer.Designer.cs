@@ -413,6 +413,8 @@ namespace ReportProxy
 					this.panelRange.Location = new Point(235, 12);
 					this.panelDiscrete.Location = new Point(235,184);
 					this.listBoxParameters.Location = new Point(534,184);
+					statusPanelRange(pn.MultipleValues, pn.Number);
+					statusPanelDiscrete(pn.MultipleValues, pn.Number);
 					break;
 				default:
 					break;
