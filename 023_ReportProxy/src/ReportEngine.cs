@@ -405,6 +405,7 @@ namespace ReportProxy
                 {
                     // The connection is closed before the throw, because the closing call at the
                     // end of the method is never reached on this path.
+                    fs.Close();
                     sqlConnection.Close();
                     throw new ReportProxyFileNotFoundInDbException(this, "Report not found");
                 }
