@@ -131,6 +131,12 @@ namespace ReportProxy
                 typeError = "xmlLocationNotLoaded";
                 this.DialogResult = System.Windows.Forms.DialogResult.Abort;
             }
+            catch (XmlException)
+            {
+                error = true;
+                typeError = "xmlLocationNotLoaded";
+                this.DialogResult = System.Windows.Forms.DialogResult.Abort;
+            }
         }
 
         private void getLanguagesFromXml()
@@ -361,6 +367,7 @@ namespace ReportProxy
         {
             comboBoxLanguages.Enabled = false; //reports does not have a specifico language.
             listBoxReports.Items.Clear();
+            btnOk.Enabled = false;
             browseUsed = true;
             if (openFileDialogBrowse.ShowDialog() == DialogResult.OK)
             {
@@ -391,6 +398,8 @@ namespace ReportProxy
 
         private void listBoxReports_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            if (listBoxReports.SelectedIndex == -1)
+                return;
             this.Dispose();
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
