@@ -501,11 +501,11 @@ namespace VatIntraDeclarations
             vatNumber = vatNumber.Replace("_", String.Empty);
 
             // Expects the display form from FormatVatNumberForDisplay with the dots removed, e.g.
-            // "BE 0123.456.749" becomes "BE 0123456749" (13 chars). Here b = 1234567, and 1234567
+            // "BE 0123.456.749" becomes "BE 0123456749" (13 chars). Here b = 01234567, and 01234567
             // % 97 = 48, so c must be 97 - 48 = 49, which makes it valid.
             if (vatNumber.Length == 13)
             {
-                Int32 b = Int32.Parse(vatNumber.Substring(4, 7));
+                Int32 b = Int32.Parse(vatNumber.Substring(3, 8));
                 Int32 c = Int32.Parse(vatNumber.Substring(11, 2));
                 if (97 - (b % 97) == c)
                 {
@@ -552,6 +552,12 @@ namespace VatIntraDeclarations
             if (cmbCountry.Text.Length == 0)
             {
                 errorMessages = errorMessages + " ● " + Resources.NotEnteredCountry + Environment.NewLine;
+                ret = false;
+            }
+
+            if (Regex.Replace(Convert.ToString(txtVATNumber.EditValue), @"[^0-9]", String.Empty).Length == 0)
+            {
+                errorMessages = errorMessages + " ● " + Resources.WrongVATNumber + Environment.NewLine;
                 ret = false;
             }
 
@@ -742,7 +748,14 @@ namespace VatIntraDeclarations
                 // Every chosen file adds a row, even one that is already listed.
                 foreach (String filename in dialog.FileNames)
                 {
-                    FillTable(filename);
+                    try
+                    {
+                        FillTable(filename);
+                    }
+                    catch (NullReferenceException)
+                    {
+                        MessageBox.Show(filename, Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                 }
             }
         }
