@@ -87,8 +87,8 @@ namespace VatListDeclarations
             manager.AddNamespace(_commonPrefix, _commonNamespaceURI);
 
             // Each of these queries must find its element. A file without one throws before the
-            // row is added, so the grid never gets a partial row, and btnBrowse_Click loads none
-            // of the remaining chosen files.
+            // row is added, so the grid never gets a partial row; btnBrowse_Click reports it and
+            // loads the remaining chosen files.
             XmlNode node = xmlDoc.SelectSingleNode("//ns:ClientListingConsignment/ns:Representative/common:RepresentativeID", manager);
             // Stored in display form. When copied into txtVATNumber it passes ValidVatNumber's
             // 13-character check once the dots are removed, and FormatVATNumberForExport turns it
@@ -271,11 +271,11 @@ namespace VatListDeclarations
             // checked, which matches the grid's display form "BE 0123.456.789".
             if (vatNumber.Length == 13)
             {
-                // Positions 4 to 10 hold the seven digits the check is computed on, and positions
-                // 11 and 12 hold the two check digits. The first four characters are not checked.
-                // Example: "BE 0123.456.749" becomes "BE 0123456749"; 1234567 mod 97 = 48 and 97 -
+                // Positions 3 to 10 hold the eight digits the check is computed on, and positions
+                // 11 and 12 hold the two check digits. The first three characters are not checked.
+                // Example: "BE 0123.456.749" becomes "BE 0123456749"; 01234567 mod 97 = 48 and 97 -
                 // 48 = 49, so it is valid. Int32.Parse throws if those positions hold non-digits.
-                var firstPartOfVatNumberAsInt = Int32.Parse(vatNumber.Substring(4, 7));
+                var firstPartOfVatNumberAsInt = Int32.Parse(vatNumber.Substring(3, 8));
                 int secondPartOfvatNumberAsInt = Int32.Parse(vatNumber.Substring(11, 2));
 
                 if ((97 - (firstPartOfVatNumberAsInt % 97)) == secondPartOfvatNumberAsInt)
@@ -285,8 +285,8 @@ namespace VatListDeclarations
             }
             else if (vatNumber.Length == 0)
             {
-                // A blank value counts as valid, so an empty field can be left. ValidateOK does
-                // not check the VAT number.
+                // A blank value counts as valid, so an empty field can be left. ValidateOK
+                // refuses it when the declarations are exported.
                 bReturnValue = true;
             }
 
@@ -304,7 +304,14 @@ namespace VatListDeclarations
             errorMessages = string.Empty;
 
             // Collects every missing field into one message instead of stopping at the first. The
-            // VAT number is checked by txtVATNumber_Validating instead.
+            // VAT number's check digits are checked by txtVATNumber_Validating; here it must not be
+            // empty.
+            if (System.Text.RegularExpressions.Regex.Replace(txtVATNumber.Text, "[^0-9]", string.Empty).Length == 0)
+            {
+                errorMessages = errorMessages + " ● " + VatListDeclarations.Properties.Resources.WrongVATNumber + System.Environment.NewLine;
+                bReturnValue = false;
+            }
+
             if (txtName.Text.Length == 0)
             {
                 errorMessages = errorMessages + " ● " + VatListDeclarations.Properties.Resources.NotEnteredName + System.Environment.NewLine;
@@ -582,7 +589,18 @@ namespace VatListDeclarations
             {
                 foreach (string fileName in openFileDialog.FileNames)
                 {
-                    FillTable(fileName);
+                    try
+                    {
+                        FillTable(fileName);
+                    }
+                    catch (NullReferenceException ex)
+                    {
+                        MessageBox.Show(fileName + System.Environment.NewLine + ex.Message, VatListDeclarations.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    catch (XmlException ex)
+                    {
+                        MessageBox.Show(fileName + System.Environment.NewLine + ex.Message, VatListDeclarations.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
         }
