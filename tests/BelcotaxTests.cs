@@ -56,20 +56,27 @@ namespace Tests
             var totals = (List<Fiche28150Record>)typeof(BelcotaxXmlConverter).GetField("fichesTotal", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(converter);
             Assert.Equal(new[] { "Peeters:14000", "Societe SA:20100", "Janssens:5000" }, totals.Select(f => f.Name + ":" + f.TotalAmount));
 
-            string low = Export("0123456749", "2024", ("1", "", "Janssens", "2000", "Antwerpen", "", 12499));
-            using (var dialogs = new Dialogs())
+            foreach (string low in new[]
             {
-                new BelcotaxXmlConverter().Convert(low, low + ".xml", true);
-                Assert.Contains("There are no transactions", Assert.Single(dialogs.Texts));
+                Export("0123456749", "2024", ("1", "", "Janssens", "2000", "Antwerpen", "", 12499)),
+                Export("0123456749", "2024", ("1", "", "Janssens", "2000", "Antwerpen", "", 8000), ("1", "", "Janssens", "2000", "Antwerpen", "", 4499)),
+            })
+            {
+                using (var dialogs = new Dialogs())
+                {
+                    new BelcotaxXmlConverter().Convert(low, low + ".xml", true);
+                    Assert.Contains("There are no transactions", Assert.Single(dialogs.Texts));
+                }
+                Assert.True(File.Exists(low));
+                Assert.False(File.Exists(low + ".xml"));
             }
-            Assert.True(File.Exists(low));
-            Assert.False(File.Exists(low + ".xml"));
         }
 
         [Fact]
-        public void CompanyNumberCheckIsMod97OverDigitsTwoToEight()
+        public void CompanyNumberCheckIsMod97OverTheFirstEightDigits()
         {
             Assert.True(BelcotaxDeclarationsForm.ValidCompanyNumber("0123456749"));
+            Assert.True(BelcotaxDeclarationsForm.ValidCompanyNumber("1234567894"));
             Assert.True(BelcotaxDeclarationsForm.ValidCompanyNumber("0123.456.749"));
             Assert.True(BelcotaxDeclarationsForm.ValidCompanyNumber(string.Empty));
             Assert.False(BelcotaxDeclarationsForm.ValidCompanyNumber("0123456748"));
@@ -114,12 +121,16 @@ namespace Tests
         }
 
         [Fact]
-        public void MergeRefusesNoTickAndMixedIncomeYears()
+        public void AnUnreadableFileIsReportedAndMergeRefusesNoTickAndMixedIncomeYears()
         {
+            string unreadable = Path.GetTempFileName() + ".xml";
+            File.WriteAllText(unreadable, "<Verzendingen><Verzending/></Verzendingen>");
             using (var form = new BelcotaxDeclarationsForm())
             {
                 form.Show();
+                form.Press("btnBrowse", unreadable, DialogResult.OK);
                 form.Browse(Converted("0123456749", "2024"), Converted("0123456749", "2023"));
+                Assert.Equal(2, Declarations(form).Rows.Count);
                 Assert.Contains("No sending is checked.", form.Refusal());
                 form.Tick(0, 1);
                 Declarations(form).Rows[0]["Division"] = "1";

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using CalmeVia.CoreSystem.OmnisExternalComponents;
 using CalmeVia.CoreSystem.OmnisExternalComponents.OmnisCodaWrapper;
 using CodaWrapper;
@@ -58,9 +60,18 @@ namespace Tests
             string file = Exports.Write(Version2.Concat(new[] { Header("2"), OldBalance2("3", "NL91ABNA0417164300", "1", 10m) }).ToArray());
             AnswersWrapper host = OmnisComponentTests.Host("$I_GetFileName=" + file, "$I_GetUserLanguageCode=en-US", "$I_GetSeparatorCommaDot=true", "$I_ClearBankStatement()=41");
             IOmnisClrComponentObject component = new OmnisCodaWrapperComponent();
-            Assert.True(component.ComponentInit(host));
-            Assert.True(component.Run(0));
-            component.ReleaseResources();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.True(component.ComponentInit(host));
+                Assert.True(component.Run(0));
+                component.ReleaseResources();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             string[] sent = host.Calls.Where(call => !call.Contains("Diagnostics") && !call.Contains("Logging") && !call.Contains("LogPath") && !call.StartsWith("Str $I_Get") && !call.StartsWith("Bool $I_Get")).Select(call => call.Substring(0, call.IndexOf(" ->"))).ToArray();
             Assert.Equal(new[]
@@ -112,17 +123,25 @@ namespace Tests
             statement.TranslateCodaLine(Header("2"));
             statement.TranslateCodaLine(OldBalance2("1", "NL91ABNA0417164300", "0", 1m).Remove(39, 3).Insert(39, "USD"));
             Assert.Equal(("NL91ABNA0417164300", "", "USD"), (statement.GetBankAccount(1).OldBalance.AccountNumber.Trim(), statement.GetBankAccount(1).OldBalance.AccountExtention, statement.GetBankAccount(1).OldBalance.Currency));
+
+            statement.TranslateCodaLine(Transaction2("0001", "0000", "0", 1m, "00150000", "0"));
+            statement.TranslateCodaLine(Line((0, "23"), (2, "0001"), (6, "0000"), (10, "539007547034"), (23, "EUR"), (47, "LEVERANCIER NV")));
+            CodaStatement.TransactionRecord transaction = statement.GetBankAccount(1).GetTransaction(0);
+            Assert.Equal(("539007547034", "EUR"), (transaction.OtherPartyAccountNumber, transaction.OtherPartyAccountNumberCurrency));
         }
 
         [Fact]
         public void Version1RecordsGiveTheirFieldsAndTypedValues()
         {
+            string exchange = "105" + Amount(1200m) + Amount(1150.75m) + "000104340000" + "ABCDEF" + new string(' ', 9) + "XY" + Amount(5m);
             CodaStatement statement = Translate(
                 Header("1", "150399").Remove(60, 11).Insert(60, "00000000097"),
                 Line((0, "1"), (2, "001"), (5, "230012345678"), (17, "0EUR0BE000"), (42, "1"), (43, Amount(100m)), (58, "140399"), (64, "OUDE FIRMA"), (125, "001")),
                 Line((0, "21"), (2, "0001"), (6, "0000"), (10, "REF1999"), (23, "EXT00001"), (31, "0"), (32, Amount(12.5m)), (47, "150399"), (53, "00137000"), (61, "0"), (62, "Kosten maart"), (115, "150399"), (121, "001"), (124, "0")),
                 Line((0, "22"), (10, "vervolg"), (63, "KLANT-9"), (89, "USD"), (92, "000000000012500")),
                 Line((0, "23"), (10, "000171234567"), (22, "0EUR0BE000"), (47, "BANK ZELF"), (73, "STRAAT 1"), (99, "1000 BRUSSEL")),
+                Line((0, "31"), (2, "0001"), (6, "0001"), (10, "REF1999"), (31, "00137000"), (39, "1"), (40, exchange.Substring(0, 73))),
+                Line((0, "32"), (10, exchange.Substring(73))),
                 Line((0, "4"), (2, "0002"), (6, "0000"), (31, "1"), (32, "Bericht"), (112, "0001")),
                 Line((0, "8"), (1, "001"), (4, "230012345678"), (41, "1"), (42, Amount(87.5m)), (57, "150399"), (94, "BILATERAAL")));
 
@@ -136,6 +155,8 @@ namespace Tests
             Assert.Equal(("000171234567", "EUR", "BE"), (transaction.OtherPartyAccountNumber, transaction.OtherPartyAccountNumberCurrency, transaction.OtherPartyAccountNumberCountry));
             Assert.Equal(("BANK ZELF", "STRAAT 1", "1000 BRUSSEL"), (transaction.OtherPartyName.Trim(), transaction.OtherPartyAddress.Trim(), transaction.OtherPartyPostCode.Trim()));
             Assert.Equal("Kosten maart", transaction.TranslatedMessage.Trim().Substring(0, 12));
+            Assert.StartsWith(string.Join(Environment.NewLine, " : 105 ", " : " + 1200.0, " : " + 1150.75, " : " + 1.0434, " : ABC", " : DEF", " : XY", " : " + 5.0),
+                transaction.GetInformation(0).TranslatedMessage);
             Assert.Equal(("1", "0001"), (header.GetFreeMessage(0).StandardFormatMessage, header.GetFreeMessage(0).ExecuteMessage));
             Assert.Equal((-87.5, "BILATERAAL"), (header.NewBalance.TAmount, header.NewBalance.BilateralZone.Trim()));
         }

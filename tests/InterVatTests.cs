@@ -65,8 +65,14 @@ namespace Tests
         }
 
         [Fact]
-        public void DecemberWindowCancelWritesNothingAndFrom2020ThereIsNoWindow()
+        public void CancelledDecemberOrSaveWindowWritesNothingAndFrom2020ThereIsNoWindow()
         {
+            string unsaved = Export(3, 0, 2024);
+            using (new Dialogs(DialogResult.Cancel))
+                Assert.False(new VatDeclaration_2_0_7_XmlConverter("nl").Convert(unsaved, string.Empty, true));
+            Assert.True(File.Exists(unsaved));
+
+
             string txt = Export(12, 0, 2019);
             using (var dialogs = new Dialogs(DialogResult.Cancel))
             {
@@ -109,6 +115,9 @@ namespace Tests
                 form.Tick(2);
 
                 Assert.Contains("The phone number is not entered.", form.Refusal());
+                form.Find("txtVatNr").Text = string.Empty;
+                Assert.Contains("The VAT number is not valid.", form.Refusal());
+                form.Find("txtVatNr").Text = "BE 0123.456.749";
 
                 form.Find("txtPhone").Text = "+32 9 123 45 67";
                 form.Find("txtEmail").Text = "info@test.be";

@@ -89,6 +89,7 @@ namespace Tests
                 foreach (var check in new System.Func<string, bool>[] { interVat.ValidVatNumber, vatIntra.ValidVatNumber, vatList.ValidVatNumber })
                 {
                     Assert.True(check("BE 0123.456.749"));
+                    Assert.True(check("BE 1234.567.894"));
                     Assert.True(check(string.Empty));
                     Assert.False(check("BE 0123.456.748"));
                     Assert.False(check("BE 0123.456.74"));
