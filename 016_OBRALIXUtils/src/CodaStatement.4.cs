@@ -30,8 +30,7 @@ namespace OBRALIX.Utils
                     // Offsets 0-2 hold the three-character record identifier, echoed before the
                     // record title.
                     strTranslatedMessage = Strings.Str409 + " : " + strMessage.Substring(0, 3) + " " + Strings.Str489 + Environment.NewLine;
-                    string strMsg1 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg1 + Strings.Str490 + " : " + strMessage.Substring(3, 16) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str490 + " : " + strMessage.Substring(3, 16) + Environment.NewLine;
                     strTranslatedMessage += Strings.Str491;
                     // Status code at offset 19. An unlisted code writes only the label with no
                     // value, followed by the newline added after the switch.
@@ -48,17 +47,13 @@ namespace OBRALIX.Utils
                             break;
                     }
                     strTranslatedMessage += Environment.NewLine;
-                    string strMsg2 = strTranslatedMessage;
                     // Offsets 20-25 and 26-31 are copied as raw text without any conversion.
-                    strTranslatedMessage = strMsg2 + Strings.Str495 + " : " + strMessage.Substring(20, 6) + Environment.NewLine;
-                    string strMsg3 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg3 + Strings.Str496 + " : " + strMessage.Substring(26, 6) + Environment.NewLine;
-                    object strMsg4 = strTranslatedMessage;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str495 + " : " + strMessage.Substring(20, 6) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str496 + " : " + strMessage.Substring(26, 6) + Environment.NewLine;
                     // Six characters at offset 32 are formatted as a date and four at offset 38 as
                     // an hour; bad digits are handled by UnformattedValue, not here.
-                    strTranslatedMessage = strMsg4 + Strings.Str497 + " : " + UnformattedValue(strMessage.Substring(32, 6), StatementTypes.Date) + Environment.NewLine;
-                    object strMsg5 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg5 + Strings.Str498 + " : " + UnformattedValue(strMessage.Substring(38, 4), StatementTypes.Hour) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str497 + " : " + UnformattedValue(strMessage.Substring(32, 6), StatementTypes.Date) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str498 + " : " + UnformattedValue(strMessage.Substring(38, 4), StatementTypes.Hour) + Environment.NewLine;
                     strTranslatedMessage += Strings.Str499;
                     // Version 1 accepts 0, 1, 7, 8 and 9 at offset 42; version 2 drops 0 and adds
                     // 2, 3 and 4. Keep the two lists separate.
@@ -81,30 +76,24 @@ namespace OBRALIX.Utils
                             break;
                     }
                     strTranslatedMessage += Environment.NewLine;
-                    string strMsg6 = strTranslatedMessage;
                     // Offsets 43-58 and 59-68 are written on one line, joined with " - ".
-                    strTranslatedMessage = strMsg6 + Strings.Str505 + " : " + strMessage.Substring(43, 16) + " - " + strMessage.Substring(59, 10) + Environment.NewLine;
-                    object strMsg7 = strTranslatedMessage;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str505 + " : " + strMessage.Substring(43, 16) + " - " + strMessage.Substring(59, 10) + Environment.NewLine;
                     // Fifteen characters at offset 69 form an amount that Amount12_3 treats as 12
                     // integer and 3 decimal digits, so "000000001234500" reads as 12345.000 units.
-                    strTranslatedMessage = strMsg7 + Strings.Str506 + " : " + UnformattedValue(strMessage.Substring(69, 15), StatementTypes.Amount12_3) + Environment.NewLine;
-                    object strMsg8 = strTranslatedMessage;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str506 + " : " + UnformattedValue(strMessage.Substring(69, 15), StatementTypes.Amount12_3) + Environment.NewLine;
                     // Twelve characters at offset 84 are formatted as a rate, followed by three
                     // raw characters at offset 96.
-                    strTranslatedMessage = strMsg8 + Strings.Str507 + " : " + UnformattedValue(strMessage.Substring(84, 12), StatementTypes.Rate) + Environment.NewLine;
-                    string strMsg9 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg9 + Strings.Str508 + " : " + strMessage.Substring(96, 3) + Environment.NewLine;
-                    string strMsg10 = strTranslatedMessage;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str507 + " : " + UnformattedValue(strMessage.Substring(84, 12), StatementTypes.Rate) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str508 + " : " + strMessage.Substring(96, 3) + Environment.NewLine;
                     // Version 1 ends with a 16-character field at offset 99, so the record must be
                     // at least 115 characters long.
-                    strTranslatedMessage = strMsg10 + Strings.Str528 + " : " + strMessage.Substring(99, 16) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str528 + " : " + strMessage.Substring(99, 16) + Environment.NewLine;
                     break;
                     #endregion
                 case "2":
                     #region Version 2
                     strTranslatedMessage = Strings.Str409 + " : " + strMessage.Substring(0, 3) + " " + Strings.Str489 + Environment.NewLine;
-                    string strMsg11 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg11 + Strings.Str490 + " : " + strMessage.Substring(3, 16) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str490 + " : " + strMessage.Substring(3, 16) + Environment.NewLine;
                     strTranslatedMessage += Strings.Str491;
                     // In version 2 this code list adds "2" and uses different strings for "1", so
                     // the version 1 resources are not reused here.
@@ -124,14 +113,10 @@ namespace OBRALIX.Utils
                             break;
                     }
                     strTranslatedMessage += Environment.NewLine;
-                    string strMsg12 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg12 + Strings.Str495 + " : " + strMessage.Substring(20, 6) + Environment.NewLine;
-                    string strMsg13 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg13 + Strings.Str496 + " : " + strMessage.Substring(26, 6) + Environment.NewLine;
-                    object strMsg14 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg14 + Strings.Str497 + " : " + UnformattedValue(strMessage.Substring(32, 6), StatementTypes.Date) + Environment.NewLine;
-                    object strMsg15 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg15 + Strings.Str498 + " : " + UnformattedValue(strMessage.Substring(38, 4), StatementTypes.Hour) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str495 + " : " + strMessage.Substring(20, 6) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str496 + " : " + strMessage.Substring(26, 6) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str497 + " : " + UnformattedValue(strMessage.Substring(32, 6), StatementTypes.Date) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str498 + " : " + UnformattedValue(strMessage.Substring(38, 4), StatementTypes.Hour) + Environment.NewLine;
                     strTranslatedMessage += Strings.Str499;
                     string strMessageStatement = strMessage.Substring(42, 1);
                     switch (strMessageStatement)
@@ -159,18 +144,13 @@ namespace OBRALIX.Utils
                             break;
                     }
                     strTranslatedMessage += Environment.NewLine;
-                    string strMsg16 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg16 + Strings.Str505 + " : " + strMessage.Substring(43, 16) + " - " + strMessage.Substring(59, 10) + Environment.NewLine;
-                    object strMsg17 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg17 + Strings.Str506 + " : " + UnformattedValue(strMessage.Substring(69, 15), StatementTypes.Amount12_3) + Environment.NewLine;
-                    object strMsg18 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg18 + Strings.Str507 + " : " + UnformattedValue(strMessage.Substring(84, 12), StatementTypes.Rate) + Environment.NewLine;
-                    string strMsg19 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg19 + Strings.Str508 + " : " + strMessage.Substring(96, 3) + Environment.NewLine;
-                    object strMsg20 = strTranslatedMessage;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str505 + " : " + strMessage.Substring(43, 16) + " - " + strMessage.Substring(59, 10) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str506 + " : " + UnformattedValue(strMessage.Substring(69, 15), StatementTypes.Amount12_3) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str507 + " : " + UnformattedValue(strMessage.Substring(84, 12), StatementTypes.Rate) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str508 + " : " + strMessage.Substring(96, 3) + Environment.NewLine;
                     // Offsets 99-103 are read as an Amount3_2 value (3 integer and 2 decimal
                     // digits), so "01250" reads as 12.50.
-                    strTranslatedMessage = strMsg20 + Strings.Str726 + " : " + UnformattedValue(strMessage.Substring(99, 5), StatementTypes.Amount3_2) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str726 + " : " + UnformattedValue(strMessage.Substring(99, 5), StatementTypes.Amount3_2) + Environment.NewLine;
                     strTranslatedMessage += Strings.Str727;
                     // Two-character code at offsets 104-105. The comparison is exact, so "1" or "
                     // 1" will not match "01". Codes 05, 13, 14 and 15 are not listed and produce
@@ -216,10 +196,9 @@ namespace OBRALIX.Utils
                             break;
                     }
                     strTranslatedMessage += Environment.NewLine;
-                    object strMsg21 = strTranslatedMessage;
                     // The Amount2_3 value at offsets 106-110 ends the line. This is the last field
                     // read, so a version 2 record needs at least 111 characters.
-                    strTranslatedMessage = strMsg21 + Strings.Str740 + " : " + UnformattedValue(strMessage.Substring(106, 5), StatementTypes.Amount2_3) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str740 + " : " + UnformattedValue(strMessage.Substring(106, 5), StatementTypes.Amount2_3) + Environment.NewLine;
                     break;
                     #endregion
             }
@@ -258,20 +237,15 @@ namespace OBRALIX.Utils
                             break;
                     }
                     strTranslatedMessage += Environment.NewLine;
-                    string strMsg1 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg1 + Strings.Str514 + " : " + strMessage.Substring(4, 6) + Environment.NewLine;
-                    string strMsg2 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg2 + Strings.Str515 + " : " + strMessage.Substring(10, 3) + Environment.NewLine;
-                    string strMsg3 = strTranslatedMessage;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str514 + " : " + strMessage.Substring(4, 6) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str515 + " : " + strMessage.Substring(10, 3) + Environment.NewLine;
                     // Version 1 reads only three characters at offset 13, which leaves offsets
                     // 16-18 unread. Version 2 reads all six, through offset 18.
-                    strTranslatedMessage = strMsg3 + Strings.Str516 + " : " + strMessage.Substring(13, 3) + Environment.NewLine;
-                    object strMsg4 = strTranslatedMessage;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str516 + " : " + strMessage.Substring(13, 3) + Environment.NewLine;
                     // Six characters at offset 19 are formatted as a date and four at offset 25 as
                     // an hour, the same conversions used by TranslateCommunication_113.
-                    strTranslatedMessage = strMsg4 + Strings.Str517 + " : " + UnformattedValue(strMessage.Substring(19, 6), StatementTypes.Date) + Environment.NewLine;
-                    object strMsg5 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg5 + Strings.Str518 + " : " + UnformattedValue(strMessage.Substring(25, 4), StatementTypes.Hour) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str517 + " : " + UnformattedValue(strMessage.Substring(19, 6), StatementTypes.Date) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str518 + " : " + UnformattedValue(strMessage.Substring(25, 4), StatementTypes.Hour) + Environment.NewLine;
                     strTranslatedMessage += Strings.Str519;
                     // Version 1 accepts 0, 1, 7, 8 and 9 at offset 29; version 2 has no case for
                     // "0", so a "0" there shows only the label.
@@ -294,12 +268,10 @@ namespace OBRALIX.Utils
                             break;
                     }
                     strTranslatedMessage += Environment.NewLine;
-                    string strMsg6 = strTranslatedMessage;
                     // Offsets 30-45 and 46-55 are printed together on one line, joined with " - ",
                     // and offsets 56-71 are printed raw on the line after.
-                    strTranslatedMessage = strMsg6 + Strings.Str525 + " : " + strMessage.Substring(30, 16) + " - " + strMessage.Substring(46, 10) + Environment.NewLine;
-                    string strMsg7 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg7 + Strings.Str526 + " : " + strMessage.Substring(56, 16) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str525 + " : " + strMessage.Substring(30, 16) + " - " + strMessage.Substring(46, 10) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str526 + " : " + strMessage.Substring(56, 16) + Environment.NewLine;
                     break;
                     #endregion
                 case "2":
@@ -326,16 +298,11 @@ namespace OBRALIX.Utils
                             break;
                     }
                     strTranslatedMessage += Environment.NewLine;
-                    string strMsg8 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg8 + Strings.Str514 + " : " + strMessage.Substring(4, 6) + Environment.NewLine;
-                    string strMsg9 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg9 + Strings.Str515 + " : " + strMessage.Substring(10, 3) + Environment.NewLine;
-                    string strMsg10 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg10 + Strings.Str516 + " : " + strMessage.Substring(13, 6) + Environment.NewLine;
-                    object strMsg11 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg11 + Strings.Str517 + " : " + UnformattedValue(strMessage.Substring(19, 6), StatementTypes.Date) + Environment.NewLine;
-                    object strMsg12 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg12 + Strings.Str518 + " : " + UnformattedValue(strMessage.Substring(25, 4), StatementTypes.Hour) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str514 + " : " + strMessage.Substring(4, 6) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str515 + " : " + strMessage.Substring(10, 3) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str516 + " : " + strMessage.Substring(13, 6) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str517 + " : " + UnformattedValue(strMessage.Substring(19, 6), StatementTypes.Date) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str518 + " : " + UnformattedValue(strMessage.Substring(25, 4), StatementTypes.Hour) + Environment.NewLine;
                     strTranslatedMessage += Strings.Str519;
                     string strMessageStatement1;
                     switch (strMessageStatement1 = strMessage.Substring(29, 1))
@@ -354,10 +321,8 @@ namespace OBRALIX.Utils
                             break;
                     }
                     strTranslatedMessage += Environment.NewLine;
-                    string strMsg13 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg13 + Strings.Str525 + " : " + strMessage.Substring(30, 16) + " - " + strMessage.Substring(46, 10) + Environment.NewLine;
-                    string strMsg14 = strTranslatedMessage;
-                    strTranslatedMessage = strMsg14 + Strings.Str526 + " : " + strMessage.Substring(56, 16) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str525 + " : " + strMessage.Substring(30, 16) + " - " + strMessage.Substring(46, 10) + Environment.NewLine;
+                    strTranslatedMessage = strTranslatedMessage + Strings.Str526 + " : " + strMessage.Substring(56, 16) + Environment.NewLine;
                     break;
                     #endregion
             }
