@@ -4,7 +4,7 @@ namespace ReportProxy
 {
     /// <summary>
     /// The exceptions whose message names a file: the resource text with {0} the file name, {1}
-    /// the path and {2} this machine, then the code, as in ReportProxyException.2.cs.
+    /// the path and {2} this machine, then the code, as in ReportProxyExceptions.cs.
     /// </summary>
     public abstract class ReportProxyFileException : ReportProxyException
     {
