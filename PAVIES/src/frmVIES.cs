@@ -596,7 +596,7 @@ namespace PAVIES
         // #######################################
         public stVatNumberInfo CheckVatNbr(string strVatNumber)
         {
-            string CountryCodeOut, VatNumberOut, strName, strAdress, strPostalTown, strStreet2, strCountry, strAddressStrip;
+            string CountryCodeOut, VatNumberOut, strName, strAdress, strTown, strStreet2, strPostalCode, strAddressStrip;
             bool blnResponseIsValid;
             // Uppercases and keeps only A–Z and 0–9, so "be 0123.456.789" becomes "BE0123456789".
             // VatNr in every result holds this stripped form.
@@ -623,9 +623,9 @@ namespace PAVIES
             strName = string.Empty;
             strAdress = string.Empty;
             strAddressStrip = string.Empty;
-            strCountry = string.Empty;
+            strPostalCode = string.Empty;
             strStreet2 = string.Empty;
-            strPostalTown = string.Empty;
+            strTown = string.Empty;
             // ##########################
             // VIES CHECK WITH COUNTRYCODE VATNUMBER VALIDATION
             // ##########################
@@ -666,8 +666,8 @@ namespace PAVIES
                         // "Town".
                         if (lat.Length > 1 && lat[1].IndexOf(" ") >= 2)
                         {
-                            strCountry = lat[1].Substring(0, lat[1].IndexOf(" ")).Substring(2);
-                            strPostalTown = lat[1].Substring(lat[1].IndexOf(" ") + 1);
+                            strPostalCode = lat[1].Substring(0, lat[1].IndexOf(" ")).Substring(2);
+                            strTown = lat[1].Substring(lat[1].IndexOf(" ") + 1);
                         }
                         break;
                     case "BE":
@@ -679,8 +679,8 @@ namespace PAVIES
                         // is everything after that space.
                         if (lbe.Length > 1 && lbe[1].IndexOf(" ") >= 0)
                         {
-                            strCountry = lbe[1].Substring(0, lbe[1].IndexOf(" "));
-                            strPostalTown = lbe[1].Substring(lbe[1].IndexOf(" ") + 1);
+                            strPostalCode = lbe[1].Substring(0, lbe[1].IndexOf(" "));
+                            strTown = lbe[1].Substring(lbe[1].IndexOf(" ") + 1);
                         }
                         break;
                     case "BG":
@@ -697,8 +697,8 @@ namespace PAVIES
                         strAddressStrip = sList[0];
                         if (sList.Length > 1 && sList[1].IndexOf(" ") >= 0)
                         {
-                            strCountry = sList[1].Substring(0, sList[1].IndexOf(" "));
-                            strPostalTown = sList[1].Substring(sList[1].IndexOf(" ") + 1);
+                            strPostalCode = sList[1].Substring(0, sList[1].IndexOf(" "));
+                            strTown = sList[1].Substring(sList[1].IndexOf(" ") + 1);
                         }
                         break;
                     case "CZ":
@@ -712,8 +712,8 @@ namespace PAVIES
                         // included. For example, "123 45 Town" gives "123 45" and " Town".
                         if ((Regex.IsMatch(lcz[System.Convert.ToInt32(Information.UBound(lcz, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$")))
                         {
-                            strCountry = Regex.Replace(lcz[System.Convert.ToInt32(Information.UBound(lcz, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${1}");
-                            strPostalTown = Regex.Replace(lcz[System.Convert.ToInt32(Information.UBound(lcz, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${2}");
+                            strPostalCode = Regex.Replace(lcz[System.Convert.ToInt32(Information.UBound(lcz, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${1}");
+                            strTown = Regex.Replace(lcz[System.Convert.ToInt32(Information.UBound(lcz, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${2}");
                         }
                         break;
                     case "DE":
@@ -727,8 +727,8 @@ namespace PAVIES
                         // gives "1234" and " Town".
                         if (Regex.IsMatch(ListL[System.Convert.ToInt32(Information.UBound(ListL, 1))], "^([\\d]{4})([\\s\\w\\d]*)$"))
                         {
-                            strCountry = Regex.Replace(ListL[System.Convert.ToInt32(Information.UBound(ListL, 1))], "^([\\d]{4})([\\s\\w\\d]*)$", "${1}");
-                            strPostalTown = Regex.Replace(ListL[System.Convert.ToInt32(Information.UBound(ListL, 1))], "^([\\d]{4})([\\s\\w\\d]*)$", "${2}");
+                            strPostalCode = Regex.Replace(ListL[System.Convert.ToInt32(Information.UBound(ListL, 1))], "^([\\d]{4})([\\s\\w\\d]*)$", "${1}");
+                            strTown = Regex.Replace(ListL[System.Convert.ToInt32(Information.UBound(ListL, 1))], "^([\\d]{4})([\\s\\w\\d]*)$", "${2}");
                         }
 
                         break;
@@ -737,12 +737,12 @@ namespace PAVIES
                         // Estonia
                         if (Regex.IsMatch(strAdress, "([\\d]{5})([\\s\\w\\d\\W]*)$"))
                         {
-                            strCountry = Strings.Right(Regex.Replace(strAdress, "([\\d]{5})([\\s\\w\\d\\W]*)$", "${1}"), 5);
+                            strPostalCode = Strings.Right(Regex.Replace(strAdress, "([\\d]{5})([\\s\\w\\d\\W]*)$", "${1}"), 5);
                             // Splitting on the postal code puts the text before it into street and
                             // the text after it into town. For "Street 1, 12345 Town" that is
                             // "Street 1, " and " Town".
-                            strAddressStrip = Strings.Split(strAdress, strCountry)[0];
-                            strPostalTown = Strings.Split(strAdress, strCountry)[1];
+                            strAddressStrip = Strings.Split(strAdress, strPostalCode)[0];
+                            strTown = Strings.Split(strAdress, strPostalCode)[1];
                         }
 
                         break;
@@ -762,8 +762,8 @@ namespace PAVIES
                         // removed.
                         if (Li.Length > 1 && Li[1].IndexOf(" ") >= 4)
                         {
-                            strCountry = Li[1].Substring(0, Li[1].IndexOf(" ")).Substring(4);
-                            strPostalTown = Li[1].Substring(Li[1].IndexOf(" ") + 1).Replace(", FINLAND", "");
+                            strPostalCode = Li[1].Substring(0, Li[1].IndexOf(" ")).Substring(4);
+                            strTown = Li[1].Substring(Li[1].IndexOf(" ") + 1).Replace(", FINLAND", "");
                         }
                         break;
                     case "FR":
@@ -777,16 +777,16 @@ namespace PAVIES
                         if (lgb.Length > 5)
                         {
                             strAddressStrip = lgb[0] + " " + lgb[1] + " " + lgb[2];
-                            strPostalTown = lgb[3];
-                            strCountry = lgb[5];
+                            strTown = lgb[3];
+                            strPostalCode = lgb[5];
                         }
                         break;
                     case "HU":
                         myStruct.Name = strName;
                         // Hungary
-                        strCountry = strAdress.Substring(0, 4);
-                        strPostalTown = strAdress.Substring(5);
-                        strPostalTown = strPostalTown.Substring(0, strPostalTown.IndexOf(" "));
+                        strPostalCode = strAdress.Substring(0, 4);
+                        strTown = strAdress.Substring(5);
+                        strTown = strTown.Substring(0, strTown.IndexOf(" "));
                         strAddressStrip = strAdress.Substring(5);
                         strAddressStrip = strAddressStrip.Substring(strAddressStrip.IndexOf(" "));
                         break;
@@ -811,8 +811,8 @@ namespace PAVIES
                         strAddressStrip = llv[0];
                         if (llv.Length > 2 && llv[2].Length >= 4)
                         {
-                            strPostalTown = llv[1];
-                            strCountry = llv[2].Substring(4);
+                            strTown = llv[1];
+                            strPostalCode = llv[2].Substring(4);
                         }
                         break;
                     case "MT":
@@ -822,8 +822,8 @@ namespace PAVIES
                         if (sTemp.Length > 4)
                         {
                             strAddressStrip = sTemp[0] + " " + sTemp[1] + " " + sTemp[2];
-                            strCountry = sTemp[3];
-                            strPostalTown = sTemp[4];
+                            strPostalCode = sTemp[3];
+                            strTown = sTemp[4];
                         }
                         break;
 
@@ -844,8 +844,8 @@ namespace PAVIES
                             strStreet2 = lp[1];
                         if (Regex.IsMatch(lp[System.Convert.ToInt32(Information.UBound(lp, 1))], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$"))
                         {
-                            strCountry = Regex.Replace(lp[System.Convert.ToInt32(Information.UBound(lp, 1))], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$", "${1}");
-                            strPostalTown = Regex.Replace(lp[System.Convert.ToInt32(Information.UBound(lp, 1))], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$", "${2}");
+                            strPostalCode = Regex.Replace(lp[System.Convert.ToInt32(Information.UBound(lp, 1))], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$", "${1}");
+                            strTown = Regex.Replace(lp[System.Convert.ToInt32(Information.UBound(lp, 1))], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$", "${2}");
                         }
 
                         break;
@@ -864,8 +864,8 @@ namespace PAVIES
                             strAddressStrip = lse[0];
                         if (Regex.IsMatch(lse[System.Convert.ToInt32(Information.UBound(lse, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$"))
                         {
-                            strCountry = Regex.Replace(lse[System.Convert.ToInt32(Information.UBound(lse, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${1}");
-                            strPostalTown = Regex.Replace(lse[System.Convert.ToInt32(Information.UBound(lse, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${2}");
+                            strPostalCode = Regex.Replace(lse[System.Convert.ToInt32(Information.UBound(lse, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${1}");
+                            strTown = Regex.Replace(lse[System.Convert.ToInt32(Information.UBound(lse, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${2}");
                         }
 
                         break;
@@ -877,8 +877,8 @@ namespace PAVIES
                             strAddressStrip = lsi[0];
                         if (Regex.IsMatch(lsi[System.Convert.ToInt32(Information.UBound(lsi, 1))], "^([\\d]{4})([\\s\\w\\d\\W]*)$"))
                         {
-                            strCountry = Regex.Replace(lsi[System.Convert.ToInt32(Information.UBound(lsi, 1))], "^([\\d]{4})([\\s\\w\\d\\W]*)$", "${1}");
-                            strPostalTown = Regex.Replace(lsi[System.Convert.ToInt32(Information.UBound(lsi, 1))], "^([\\d]{4})([\\s\\w\\d\\W]*)$", "${2}");
+                            strPostalCode = Regex.Replace(lsi[System.Convert.ToInt32(Information.UBound(lsi, 1))], "^([\\d]{4})([\\s\\w\\d\\W]*)$", "${1}");
+                            strTown = Regex.Replace(lsi[System.Convert.ToInt32(Information.UBound(lsi, 1))], "^([\\d]{4})([\\s\\w\\d\\W]*)$", "${2}");
                         }
 
                         break;
@@ -893,8 +893,8 @@ namespace PAVIES
                             strAddressStrip = lsk[System.Convert.ToInt32(Information.UBound(lsk, 1) - 2)];
                         if (Information.UBound(lsk, 1) > 0 && Regex.IsMatch(lsk[System.Convert.ToInt32(Information.UBound(lsk, 1) - 1)], "^([\\d]{5})([\\s\\w\\d\\W]*)$"))
                         {
-                            strCountry = Regex.Replace(lsk[System.Convert.ToInt32(Information.UBound(lsk, 1) - 1)], "^([\\d]{5})([\\s\\w\\d\\W]*)$", "${1}");
-                            strPostalTown = Regex.Replace(lsk[System.Convert.ToInt32(Information.UBound(lsk, 1) - 1)], "^([\\d]{5})([\\s\\w\\d\\W]*)$", "${2}");
+                            strPostalCode = Regex.Replace(lsk[System.Convert.ToInt32(Information.UBound(lsk, 1) - 1)], "^([\\d]{5})([\\s\\w\\d\\W]*)$", "${1}");
+                            strTown = Regex.Replace(lsk[System.Convert.ToInt32(Information.UBound(lsk, 1) - 1)], "^([\\d]{5})([\\s\\w\\d\\W]*)$", "${2}");
                         }
 
                         break;
@@ -904,10 +904,8 @@ namespace PAVIES
 
                 myStruct.Street1 = strAddressStrip;
                 myStruct.Street2 = strStreet2;
-                // The switch keeps the postal code in strCountry and the town in strPostalTown, so
-                // they land in PostalCode and City here.
-                myStruct.PostalCode = strCountry;
-                myStruct.City = strPostalTown;
+                myStruct.PostalCode = strPostalCode;
+                myStruct.City = strTown;
                 // Country gets the two-letter prefix, not a country name. An EL number is reported
                 // as GR.
                 myStruct.Country = CountryCodeOut;
