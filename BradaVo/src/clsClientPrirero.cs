@@ -72,7 +72,7 @@ namespace BradaVo
             }
             catch (Exception exp)
             {
-                strError = exp.Message.ToString();
+                strError = exp.Message;
             }
             finally
             {
@@ -178,7 +178,7 @@ namespace BradaVo
             }
             else
             {
-                System.Windows.Forms.MessageBox.Show(RscPrireroGo.MsgPrireroNotInstalled + "\n" + strErr.ToString());
+                System.Windows.Forms.MessageBox.Show(RscPrireroGo.MsgPrireroNotInstalled + "\n" + strErr);
                 lReturn = false;
             }
 

@@ -83,7 +83,7 @@ namespace BradaVo
 				try
 				{
 					// Select the node storing a specified setting
-					XmlNode s = (XmlNode)xmldoc.SelectSingleNode(pXPath);
+					XmlNode s = xmldoc.SelectSingleNode(pXPath);
 					// Return value of setting
 					val = s.InnerText;
 				}
@@ -104,7 +104,7 @@ namespace BradaVo
 			if (xmldoc != null)
 			{
 				// Select the node storing a specified setting
-				XmlNode s = (XmlNode)xmldoc.SelectSingleNode(pXPath);
+				XmlNode s = xmldoc.SelectSingleNode(pXPath);
 				// Update setting node to new value
 				if (s != null)
 				{
@@ -131,9 +131,9 @@ namespace BradaVo
 			if (xmldoc != null)
 			{
 				// Select the node storing a specified setting
-				XmlNode PrireroWorkingDir = (XmlNode)xmldoc.SelectSingleNode(PrireroWorkingDirAttribute);
-				XmlNode BankListTXTorXML  =(XmlNode)xmldoc.SelectSingleNode(BankListTXTorXMLAttribute);
-				XmlNode FeedbackRequestTimeout  =(XmlNode)xmldoc.SelectSingleNode(FeedbackRequestTimeoutAttribute);
+				XmlNode PrireroWorkingDir = xmldoc.SelectSingleNode(PrireroWorkingDirAttribute);
+				XmlNode BankListTXTorXML  = xmldoc.SelectSingleNode(BankListTXTorXMLAttribute);
+				XmlNode FeedbackRequestTimeout  = xmldoc.SelectSingleNode(FeedbackRequestTimeoutAttribute);
 				// Populate properties
 
 				if (PrireroWorkingDir != null)

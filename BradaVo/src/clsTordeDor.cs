@@ -464,7 +464,7 @@ namespace BradaVo {
             try {
                 File.Move(strTordeDorXML, backupTordeDorDir + "\\" + cFI.Name);
             } catch (SystemException ex) {
-                MessageBox.Show("Backup of " + strTordeDorXML + " to " + backupTordeDorDir + " failed.\n" + ex.Message.ToString());
+                MessageBox.Show("Backup of " + strTordeDorXML + " to " + backupTordeDorDir + " failed.\n" + ex.Message);
             }
             cFI = null;
         }
