@@ -710,10 +710,10 @@ namespace PAVIES
                         // The last line must start with three digits, a space and two digits.
                         // Group 1 is the postal code and group 2 is the rest, leading space
                         // included. For example, "123 45 Town" gives "123 45" and " Town".
-                        if ((Regex.IsMatch(lcz[System.Convert.ToInt32(Information.UBound(lcz, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$")))
+                        if ((Regex.IsMatch(lcz[Information.UBound(lcz, 1)], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$")))
                         {
-                            strPostalCode = Regex.Replace(lcz[System.Convert.ToInt32(Information.UBound(lcz, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${1}");
-                            strTown = Regex.Replace(lcz[System.Convert.ToInt32(Information.UBound(lcz, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${2}");
+                            strPostalCode = Regex.Replace(lcz[Information.UBound(lcz, 1)], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${1}");
+                            strTown = Regex.Replace(lcz[Information.UBound(lcz, 1)], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${2}");
                         }
                         break;
                     case "DE":
@@ -725,10 +725,10 @@ namespace PAVIES
                         strAddressStrip = ListL[0];
                         // The last line must start with four digits. For example, "1234 Town"
                         // gives "1234" and " Town".
-                        if (Regex.IsMatch(ListL[System.Convert.ToInt32(Information.UBound(ListL, 1))], "^([\\d]{4})([\\s\\w\\d]*)$"))
+                        if (Regex.IsMatch(ListL[Information.UBound(ListL, 1)], "^([\\d]{4})([\\s\\w\\d]*)$"))
                         {
-                            strPostalCode = Regex.Replace(ListL[System.Convert.ToInt32(Information.UBound(ListL, 1))], "^([\\d]{4})([\\s\\w\\d]*)$", "${1}");
-                            strTown = Regex.Replace(ListL[System.Convert.ToInt32(Information.UBound(ListL, 1))], "^([\\d]{4})([\\s\\w\\d]*)$", "${2}");
+                            strPostalCode = Regex.Replace(ListL[Information.UBound(ListL, 1)], "^([\\d]{4})([\\s\\w\\d]*)$", "${1}");
+                            strTown = Regex.Replace(ListL[Information.UBound(ListL, 1)], "^([\\d]{4})([\\s\\w\\d]*)$", "${2}");
                         }
 
                         break;
@@ -842,10 +842,10 @@ namespace PAVIES
                         // with "dddd-ddd", for example "1234-567 Town".
                         if (lp.Length > 1)
                             strStreet2 = lp[1];
-                        if (Regex.IsMatch(lp[System.Convert.ToInt32(Information.UBound(lp, 1))], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$"))
+                        if (Regex.IsMatch(lp[Information.UBound(lp, 1)], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$"))
                         {
-                            strPostalCode = Regex.Replace(lp[System.Convert.ToInt32(Information.UBound(lp, 1))], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$", "${1}");
-                            strTown = Regex.Replace(lp[System.Convert.ToInt32(Information.UBound(lp, 1))], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$", "${2}");
+                            strPostalCode = Regex.Replace(lp[Information.UBound(lp, 1)], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$", "${1}");
+                            strTown = Regex.Replace(lp[Information.UBound(lp, 1)], "^([\\d]{4}-[\\d]{3})([\\s\\w\\d\\W]*)$", "${2}");
                         }
 
                         break;
@@ -862,10 +862,10 @@ namespace PAVIES
                         // line. Otherwise the single line is read as postal code and town.
                         if (Information.UBound(lse, 1) > 0)
                             strAddressStrip = lse[0];
-                        if (Regex.IsMatch(lse[System.Convert.ToInt32(Information.UBound(lse, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$"))
+                        if (Regex.IsMatch(lse[Information.UBound(lse, 1)], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$"))
                         {
-                            strPostalCode = Regex.Replace(lse[System.Convert.ToInt32(Information.UBound(lse, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${1}");
-                            strTown = Regex.Replace(lse[System.Convert.ToInt32(Information.UBound(lse, 1))], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${2}");
+                            strPostalCode = Regex.Replace(lse[Information.UBound(lse, 1)], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${1}");
+                            strTown = Regex.Replace(lse[Information.UBound(lse, 1)], "^([\\d]{3}\\s[\\d]{2})([\\s\\w\\d]*)$", "${2}");
                         }
 
                         break;
@@ -875,10 +875,10 @@ namespace PAVIES
                         var lsi = Strings.Split(strAdress, ", ");
                         if (Information.UBound(lsi, 1) > 0)
                             strAddressStrip = lsi[0];
-                        if (Regex.IsMatch(lsi[System.Convert.ToInt32(Information.UBound(lsi, 1))], "^([\\d]{4})([\\s\\w\\d\\W]*)$"))
+                        if (Regex.IsMatch(lsi[Information.UBound(lsi, 1)], "^([\\d]{4})([\\s\\w\\d\\W]*)$"))
                         {
-                            strPostalCode = Regex.Replace(lsi[System.Convert.ToInt32(Information.UBound(lsi, 1))], "^([\\d]{4})([\\s\\w\\d\\W]*)$", "${1}");
-                            strTown = Regex.Replace(lsi[System.Convert.ToInt32(Information.UBound(lsi, 1))], "^([\\d]{4})([\\s\\w\\d\\W]*)$", "${2}");
+                            strPostalCode = Regex.Replace(lsi[Information.UBound(lsi, 1)], "^([\\d]{4})([\\s\\w\\d\\W]*)$", "${1}");
+                            strTown = Regex.Replace(lsi[Information.UBound(lsi, 1)], "^([\\d]{4})([\\s\\w\\d\\W]*)$", "${2}");
                         }
 
                         break;
@@ -890,11 +890,11 @@ namespace PAVIES
                         // from the second line from the end. The last line is not used. UBound > 1
                         // means at least three lines.
                         if (Information.UBound(lsk, 1) > 1)
-                            strAddressStrip = lsk[System.Convert.ToInt32(Information.UBound(lsk, 1) - 2)];
-                        if (Information.UBound(lsk, 1) > 0 && Regex.IsMatch(lsk[System.Convert.ToInt32(Information.UBound(lsk, 1) - 1)], "^([\\d]{5})([\\s\\w\\d\\W]*)$"))
+                            strAddressStrip = lsk[Information.UBound(lsk, 1) - 2];
+                        if (Information.UBound(lsk, 1) > 0 && Regex.IsMatch(lsk[Information.UBound(lsk, 1) - 1], "^([\\d]{5})([\\s\\w\\d\\W]*)$"))
                         {
-                            strPostalCode = Regex.Replace(lsk[System.Convert.ToInt32(Information.UBound(lsk, 1) - 1)], "^([\\d]{5})([\\s\\w\\d\\W]*)$", "${1}");
-                            strTown = Regex.Replace(lsk[System.Convert.ToInt32(Information.UBound(lsk, 1) - 1)], "^([\\d]{5})([\\s\\w\\d\\W]*)$", "${2}");
+                            strPostalCode = Regex.Replace(lsk[Information.UBound(lsk, 1) - 1], "^([\\d]{5})([\\s\\w\\d\\W]*)$", "${1}");
+                            strTown = Regex.Replace(lsk[Information.UBound(lsk, 1) - 1], "^([\\d]{5})([\\s\\w\\d\\W]*)$", "${2}");
                         }
 
                         break;
