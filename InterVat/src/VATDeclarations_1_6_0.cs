@@ -631,9 +631,9 @@ namespace InterVat
 			// check if last 2 digits are control-digits of the first 8 digits
 			if (vatNumber.Length == 13)
 			{
-				int n = Int32.Parse(vatNumber.Substring(3, 8));
-				int cd = Int32.Parse(vatNumber.Substring(11, 2));
-				if (97 - (n % 97) == cd)
+				int baseNumber = Int32.Parse(vatNumber.Substring(3, 8));
+				int checkDigits = Int32.Parse(vatNumber.Substring(11, 2));
+				if (97 - (baseNumber % 97) == checkDigits)
 					result = true;
 			}
 			// empty vatnumbers are treated as valid

@@ -501,13 +501,13 @@ namespace VatIntraDeclarations
             vatNumber = vatNumber.Replace("_", String.Empty);
 
             // Expects the display form from FormatVatNumberForDisplay with the dots removed, e.g.
-            // "BE 0123.456.749" becomes "BE 0123456749" (13 chars). Here b = 01234567, and 01234567
-            // % 97 = 48, so c must be 97 - 48 = 49, which makes it valid.
+            // "BE 0123.456.749" becomes "BE 0123456749" (13 chars). Here baseNumber = 01234567, and
+            // 01234567 % 97 = 48, so checkDigits must be 97 - 48 = 49, which makes it valid.
             if (vatNumber.Length == 13)
             {
-                Int32 b = Int32.Parse(vatNumber.Substring(3, 8));
-                Int32 c = Int32.Parse(vatNumber.Substring(11, 2));
-                if (97 - (b % 97) == c)
+                Int32 baseNumber = Int32.Parse(vatNumber.Substring(3, 8));
+                Int32 checkDigits = Int32.Parse(vatNumber.Substring(11, 2));
+                if (97 - (baseNumber % 97) == checkDigits)
                 {
                     valid = true;
                 }
