@@ -1037,11 +1037,7 @@ namespace BelcotaxDeclarations
                         {
                             this.FillTable(xmlFile);
                         }
-                        catch (NullReferenceException ex)
-                        {
-                            MessageBox.Show(xmlFile + System.Environment.NewLine + ex.Message, BelcotaxDeclarations.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        }
-                        catch (XmlException ex)
+                        catch (Exception ex) when (ex is NullReferenceException || ex is XmlException)
                         {
                             MessageBox.Show(xmlFile + System.Environment.NewLine + ex.Message, BelcotaxDeclarations.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }

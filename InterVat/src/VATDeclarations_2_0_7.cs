@@ -576,11 +576,7 @@ namespace InterVat
                     {
                         FillTable(filename);
                     }
-                    catch (NullReferenceException ex)
-                    {
-                        MessageBox.Show(filename + Environment.NewLine + ex.Message, InterVat.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
-                    catch (XmlException ex)
+                    catch (Exception ex) when (ex is NullReferenceException || ex is XmlException)
                     {
                         MessageBox.Show(filename + Environment.NewLine + ex.Message, InterVat.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }

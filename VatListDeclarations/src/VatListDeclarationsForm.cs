@@ -593,11 +593,7 @@ namespace VatListDeclarations
                     {
                         FillTable(fileName);
                     }
-                    catch (NullReferenceException ex)
-                    {
-                        MessageBox.Show(fileName + System.Environment.NewLine + ex.Message, VatListDeclarations.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
-                    catch (XmlException ex)
+                    catch (Exception ex) when (ex is NullReferenceException || ex is XmlException)
                     {
                         MessageBox.Show(fileName + System.Environment.NewLine + ex.Message, VatListDeclarations.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
