@@ -120,12 +120,11 @@ namespace CodaWrapper
                             if (b && !bl)
                                 {
                                 // The globalised main line is kept for the detail lines that
-                                // follow. This branch runs only for main lines; detail lines reset
-                                // it to null.
+                                // follow. Detail lines leave it as it is.
                                 iglob = t;
 
                                 }
-                            else
+                            else if (b)
                                 {
                                 iglob = null;
                                 }
@@ -133,10 +132,10 @@ namespace CodaWrapper
                             }
                         else
                             {
-                            // On a plain line iglob is left unchanged, so it holds whatever the
-                            // last globalised line set.
+                            // A plain line has no globalised main line.
                             bl = false;
                             b = false;
+                            iglob = null;
                             }
 
                         // A line is kept when b and bl agree. Example: a main line with code 05 (b
