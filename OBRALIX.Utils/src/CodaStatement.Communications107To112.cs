@@ -190,7 +190,7 @@ namespace OBRALIX.Utils
             TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str464 + " : " + UnformattedValue(strMessage.Substring(19, 6), CodaStatement.StatementTypes.Date) + Environment.NewLine;
             TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str465 + " : " + strMessage.Substring(25, 6) + Environment.NewLine;
             TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str466 + " : " + UnformattedValue(strMessage.Substring(31, 6), CodaStatement.StatementTypes.Date) + Environment.NewLine;
-            TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str466;
+            TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str467;
             switch (strMessage.Substring(37, 1))
             {
             case "0":
@@ -244,7 +244,7 @@ namespace OBRALIX.Utils
             TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str464 + " : " + UnformattedValue(strMessage.Substring(19, 6), CodaStatement.StatementTypes.Date) + Environment.NewLine;
             TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str465 + " : " + strMessage.Substring(25, 6) + Environment.NewLine;
             TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str466 + " : " + UnformattedValue(strMessage.Substring(31, 6), CodaStatement.StatementTypes.Date) + Environment.NewLine;
-            TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str466;
+            TranslateCommunication = TranslateCommunication + OBRALIX.Resources.Strings.Str467;
             // Version 2 also recognises "2" at offset 37. The other codes keep their version 1
             // labels.
             switch (strMessage.Substring(37, 1))

@@ -272,6 +272,7 @@ namespace OBRALIX.Resources {
         internal static string Str464 { get { return ResourceManager.GetString("Str464", resourceCulture); } }
         internal static string Str465 { get { return ResourceManager.GetString("Str465", resourceCulture); } }
         internal static string Str466 { get { return ResourceManager.GetString("Str466", resourceCulture); } }
+        internal static string Str467 { get { return ResourceManager.GetString("Str467", resourceCulture); } }
         internal static string Str468 { get { return ResourceManager.GetString("Str468", resourceCulture); } }
         internal static string Str469 { get { return ResourceManager.GetString("Str469", resourceCulture); } }
         internal static string Str470 { get { return ResourceManager.GetString("Str470", resourceCulture); } }
