@@ -237,6 +237,8 @@ namespace Tests
             {
                 Save(server, Balance, "Balance");
                 Save(server, Customers, "Customers");
+                // The same name under another type, listed first, is not the report of type Accounting.
+                Run(server, "Reports", "INSERT INTO Reports (reportName, typeName, language, url) VALUES ('Customers', 'Aankoop', 'EN', 'Aankoop.rpt')");
                 Run(server, "Boekhouding", "CREATE TABLE Customers (name nvarchar(50), city nvarchar(50)); INSERT INTO Customers VALUES ('Janssens', 'Gent'); INSERT INTO Customers VALUES ('Peeters', 'Luik')");
                 File.Delete(Customers + ".moved");
                 File.Move(Customers, Customers + ".moved");

@@ -322,8 +322,8 @@ namespace ReportProxy
             foreach (DataRow dr in table.Rows)
             {
                 // Rows are scanned in table order: a row matching language, type and name wins;
-                // otherwise the first row matching only language and name wins, and its type
-                // replaces reportType, which is then written back through TypeName.
+                // without a type filter the first row matching language and name wins, and its
+                // type replaces reportType, which is then written back through TypeName.
                 if (dr["language"].ToString() == comboBoxLanguages.SelectedItem.ToString() &&
                     dr["typeName"].ToString() == reportType && 
                     dr["reportName"].ToString() == listBoxReports.SelectedItem.ToString())
@@ -337,7 +337,8 @@ namespace ReportProxy
                 }
                 else
                 {
-                    if (dr["language"].ToString() == comboBoxLanguages.SelectedItem.ToString() &&
+                    if ((reportType == null || reportType == string.Empty) &&
+                     dr["language"].ToString() == comboBoxLanguages.SelectedItem.ToString() &&
                      dr["reportName"].ToString() == listBoxReports.SelectedItem.ToString())
                     {
                         location = dr["url"].ToString();
