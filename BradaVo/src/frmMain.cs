@@ -196,13 +196,17 @@ namespace BradaVo {
 			}
 
 			// An unwritable working folder opens the settings dialog, and cancelling it aborts the
-			// load.
+			// load; its OK reads the new settings.
 			if (!clsSetting.CheckForWritableWorkingDirectory(txtWorkingFolder.Text))
 			{
 				frmSettings frmSet = new frmSettings();
 				if(frmSet.ShowDialog()==DialogResult.Cancel)
 				{
 					blnContinueLoad = false;
+				}
+				else
+				{
+					this.InitSettings();
 				}
 			}
 
