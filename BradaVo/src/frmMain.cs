@@ -1345,6 +1345,8 @@ namespace BradaVo {
 			dtBankAccountsInfo.Columns.Add("IsTordeDorBankAccount", typeof(bool));
 
 			dtBankAccountsInfo.Clear();
+			// Until the accounts are read, downloads have no account either.
+			dtBankAccountsInfoDL = dtBankAccountsInfo.Copy();
 			this.gridLookUpEditBankAccount.Properties.DataSource = null;
 			
 			szResponseDocument = "";
