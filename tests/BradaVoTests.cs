@@ -106,7 +106,32 @@ namespace Tests
             long count;
             client.GetNumberAttachment(out count);
             Assert.Equal(1, count);
-            Assert.Equal("BE68539007547034", new clsTordeDor().ReadBankAccountFromCodaFile(client.GetAttachment(0)));
+            string attachment = client.GetAttachment(0);
+            Assert.Equal("BE68539007547034", new clsTordeDor().ReadBankAccountFromCodaFile(attachment));
+
+            // A file of that name already in the backup folder: the copy fails, is reported, and the attachment stays.
+            string backup = Directory.CreateDirectory(Path.Combine(work, "backup")).FullName;
+            File.WriteAllText(Path.Combine(backup, "a.cod"), "earlier");
+            frmMain form = Window(("clsPrirero", client));
+            Assert.False(form.CopyDownloadFiletoAnotherDir(backup, "a.cod"));
+            Assert.True(File.Exists(attachment));
+            Assert.True(form.CopyDownloadFiletoAnotherDir(backup, "b.cod"));
+            Assert.False(File.Exists(attachment));
+        }
+
+        [Fact]
+        public void WithNoContractOnTheCardThereAreNoDownloadsToList()
+        {
+            var (client, process, work) = Connect();
+            File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("CIS_MODULE_BANK"), "bank.xml"), "<Bank pkiUser=\"JANSSENS.P\" bankId=\"KREDBEBB\" bankName=\"Demo Bank\" bankProtocolNumber=\"725\" />");
+            frmMain form = Window(("clsPrirero", client), ("clsProcess", process), ("gridLookUpEditBankAccount", new GridLookUpEdit()), ("dtPrireroDownload", new DataTable()));
+            using (var dialogs = new Dialogs(System.Windows.Forms.DialogResult.OK))
+            {
+                Assert.False((bool)typeof(frmMain).GetMethod("CIS_ManageBankAccounts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null));
+                Call(form, "GetAllAvailableDownloads");
+                Assert.Equal(new[] { "No files are available." }, dialogs.Texts);
+            }
+            client.EndSession();
         }
 
         [Fact]

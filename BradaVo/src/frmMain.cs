@@ -2165,10 +2165,18 @@ namespace BradaVo {
 							strBackupFolder = this.clsTordedor.GetBackupFolderForBankAccount(strBankAccount);
 							// When the account's folder does not exist, nothing is copied and no
 							// history is written. The row status then names the account and the
-							// folder.
-							if (clsProcess.CheckImportDirExists(strBackupFolder))
+							// folder. When a copy fails, the row says the download failed and no
+							// history is written either.
+							if (clsProcess.CheckImportDirExists(strBackupFolder) && !this.CopyDownloadFiletoAnotherDir(strBackupFolder, myRow["FileName"].ToString()))
 							{
-								this.CopyDownloadFiletoAnotherDir(strBackupFolder, myRow["FileName"].ToString());
+								myRow.BeginEdit();
+								myRow["Status"] = RscPrireroGo.DownloadFailed;
+								myRow.EndEdit();
+								toolStripStatusLabelProgress.Text = RscPrireroGo.DownloadFailed + ": " + myRow["FileName"].ToString();
+								Application.DoEvents();
+							}
+							else if (clsProcess.CheckImportDirExists(strBackupFolder))
+							{
 								myRow.BeginEdit();
 								myRow["Status"] = "OK";
 								myRow["BankAccount"] = strBankAccount;
@@ -2208,6 +2216,7 @@ namespace BradaVo {
 		{
 			long lngNumberOfAttachments;
 			string strAttachment;
+			bool blnCopied = true;
 
 			this.clsPrirero.GetNumberAttachment(out lngNumberOfAttachments);
 			for (int i = 0; i < lngNumberOfAttachments; i++)
@@ -2215,16 +2224,17 @@ namespace BradaVo {
 				strAttachment = this.clsPrirero.GetAttachment(i);
 				try
 				{
-					// File.Copy does not overwrite. When it throws, the delete is skipped and the
-					// attachment stays where it is.
+					// File.Copy does not overwrite. When it throws, the delete is skipped, the
+					// attachment stays where it is and false is returned.
 					File.Copy(strAttachment, strBackupFolder + "\\" + strFilename);
 					File.Delete(strAttachment);
 				}
 				catch
 				{
+					blnCopied = false;
 				}
 			}
-			return true;
+			return blnCopied;
 		}
 
 		/// <summary>
