@@ -32,7 +32,7 @@ namespace Tests
             return form;
         }
 
-        static void Call(frmMain form, string method, params object[] arguments) =>
+        static object Call(frmMain form, string method, params object[] arguments) =>
             typeof(frmMain).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, arguments);
 
         static string Answer(clsClientPrirero client, string request, params string[] attachments)
@@ -127,7 +127,7 @@ namespace Tests
             frmMain form = Window(("clsPrirero", client), ("clsProcess", process), ("gridLookUpEditBankAccount", new GridLookUpEdit()), ("dtPrireroDownload", new DataTable()));
             using (var dialogs = new Dialogs(System.Windows.Forms.DialogResult.OK))
             {
-                Assert.False((bool)typeof(frmMain).GetMethod("CIS_ManageBankAccounts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null));
+                Assert.False((bool)Call(form, "CIS_ManageBankAccounts"));
                 Call(form, "GetAllAvailableDownloads");
                 Assert.Equal(new[] { "No files are available." }, dialogs.Texts);
             }

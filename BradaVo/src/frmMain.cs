@@ -2129,6 +2129,7 @@ namespace BradaVo {
 			string strBackupFolder = "";
 			string strBankAccount = "";
 			string strAttachment = "";
+			bool blnFolderExists;
 
 			if (dtPrireroDownload == null)
 			{
@@ -2167,15 +2168,8 @@ namespace BradaVo {
 							// history is written. The row status then names the account and the
 							// folder. When a copy fails, the row says the download failed and no
 							// history is written either.
-							if (clsProcess.CheckImportDirExists(strBackupFolder) && !this.CopyDownloadFiletoAnotherDir(strBackupFolder, myRow["FileName"].ToString()))
-							{
-								myRow.BeginEdit();
-								myRow["Status"] = RscPrireroGo.DownloadFailed;
-								myRow.EndEdit();
-								toolStripStatusLabelProgress.Text = RscPrireroGo.DownloadFailed + ": " + myRow["FileName"].ToString();
-								Application.DoEvents();
-							}
-							else if (clsProcess.CheckImportDirExists(strBackupFolder))
+							blnFolderExists = clsProcess.CheckImportDirExists(strBackupFolder);
+							if (blnFolderExists && this.CopyDownloadFiletoAnotherDir(strBackupFolder, myRow["FileName"].ToString()))
 							{
 								myRow.BeginEdit();
 								myRow["Status"] = "OK";
@@ -2190,7 +2184,7 @@ namespace BradaVo {
 							else
 							{
 								myRow.BeginEdit();
-								myRow["Status"] = string.Format(RscPrireroGo.MsgCodaDirectoryDoesNotExist, strBankAccount) + " " + strBackupFolder;
+								myRow["Status"] = blnFolderExists ? RscPrireroGo.DownloadFailed : string.Format(RscPrireroGo.MsgCodaDirectoryDoesNotExist, strBankAccount) + " " + strBackupFolder;
 								myRow.EndEdit();
 								toolStripStatusLabelProgress.Text = RscPrireroGo.DownloadFailed + ": " + myRow["FileName"].ToString();
 								Application.DoEvents();
